@@ -26,7 +26,7 @@ public class BarbQ_Deliver : MonoBehaviour {
 		Instantiate(instant);
 		istrue=true;
 		
-		GameObject.Find("character").GetComponent<BarbQ_Character>().Generic_Method();
+		GameObject.Find("character").GetComponent<FastFood_Character>().Generic_Method();
 		// Static, so it would keep its count across scene reloads without this reset.
 		value=0;
 	}
@@ -130,7 +130,7 @@ public class BarbQ_Deliver : MonoBehaviour {
 			 _Characters[PlayerPrefs.GetInt("character1")-1].SetActive(false);
 			_Characters[PlayerPrefs.GetInt("character2")-1].SetActive(true);
 			
-			GameObject.Find("character").GetComponent<BarbQ_Character>().Generic_Method();
+			GameObject.Find("character").GetComponent<FastFood_Character>().Generic_Method();
 			health1.SetActive(false);
 			health2.SetActive(true);
 			// Removes the first round's bowl so the fresh instant spawned below is the only one

@@ -73,6 +73,7 @@ namespace UnityEngine
         /// <summary>Clears the world, timers, prefs, input and scene between runs.</summary>
         public static void Reset()
         {
+            foreach (GameObject go in objects.ToArray()) DestroyNow(go);
             objects.Clear();
             coroutines.Clear();
             invokes.Clear();
