@@ -39,6 +39,25 @@ public abstract class World : IDisposable
         return go;
     }
 
+    /// <summary>
+    /// The persistent ads object (ElneRexAds with its ids set before it wakes, and AdsManager); made
+    /// before the scene's scripts, its Start runs first.
+    /// </summary>
+    protected static GameObject Ads()
+    {
+        var ads = new GameObject("Ads");
+        ads.SetActive(false);
+        ElneRexAds ids = ads.AddComponent<ElneRexAds>();
+        ids.AndroidAppID = "app";
+        ids.AndroidBannerID = "banner";
+        ids.AndroidInterstatialID = "interstitial";
+        ids.AndroidRewardedID = "rewarded";
+        ids.UnityAndroidID = "unity";
+        ads.AddComponent<AdsManager>();
+        ads.SetActive(true);
+        return ads;
+    }
+
     protected static GameObject Camera()
     {
         GameObject cam = Obj("Main Camera", 0, 0, typeof(Camera));

@@ -61,6 +61,15 @@ namespace UnityEngine
             return (T)map[original];
         }
 
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+        {
+            T copy = Instantiate(original);
+            GameObject go = copy as GameObject ?? (copy as Component).gameObject;
+            go.transform.position = position;
+            go.transform.rotation = rotation;
+            return copy;
+        }
+
         public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 
         public static Object FindObjectOfType(Type type)
