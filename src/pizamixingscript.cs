@@ -400,7 +400,7 @@ public class pizamixingscript : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find("y_egg"),iTween.Hash("x",-0.98 ,"y",-1.4f,"time" , 1f));
 		yield return new WaitForSeconds(0.3f);
 		GameObject.Find("y_egg").GetComponent<MeshRenderer>().enabled=false;
-		GameObject.Find("b_egg").GetComponent<MeshRenderer>().enabled=false;
+		GameObject.Find("b_egg").GetComponent<MeshRenderer>().enabled=true;
 		yield return new WaitForSeconds(0.5f);
 		iTween.MoveTo(GameObject.Find("g_pale"),iTween.Hash("x",-8f ,"y",-1.09f,"time" , 1f));
 		iTween.MoveTo(GameObject.Find("g_pale1"),iTween.Hash("x",-8f ,"y",-1.09f,"time" , 1f));
