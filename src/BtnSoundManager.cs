@@ -8,7 +8,7 @@ public class BtnSoundManager : MonoBehaviour
 
     void Start()
     {
-        if (Instance == null)
+        if (instance == null)
         {
             DontDestroyOnLoad(this);
             Instance = this;

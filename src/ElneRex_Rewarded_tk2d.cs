@@ -100,9 +100,9 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour
 
     private void Update()
     {
-        // Runs only while a BoxCollider exists; without one the button is never tinted or
-        // refreshed.
-        if (myBoxCollider)
+        // Runs only while a BoxCollider exists and the video icon is kept (the unlock clears it);
+        // without a collider the button is never tinted or refreshed.
+        if (myBoxCollider && videoIcon)
         {
             adAvailable = Advertisement.IsReady(placementId);
             if (!adAvailable && !rewardBasedVideo2.IsLoaded())

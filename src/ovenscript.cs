@@ -137,10 +137,8 @@ public class ovenscript: MonoBehaviour {
 	public void backbutton()
 	{
 		GameObject.Find("s_next").GetComponent<AudioSource>().Play ();
-		// The second load call comes after the loading-scene load in the same frame.
 		LoadingScene.SceneNumber =23 ;
 		 Application.LoadLevel("LoadingScene");
-		Application.LoadLevel("topingscene");
 		
 		Destroy (GameObject.Find ("tray"));
 	}
