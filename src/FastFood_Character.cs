@@ -9,7 +9,7 @@ public class FastFood_Character : MonoBehaviour
 {
     public  GameObject[] _Characters, item, callout, clip;
     /// <summary>
-    /// Static and shared with Deliver_fastfood; it wraps to 0 after the seventh item.
+    /// Static and shared with Deliver_fastfood; after the seventh item it starts again at 1.
     /// </summary>
     public static int item_num = 0;
     // Use this for initialization
@@ -48,14 +48,19 @@ public class FastFood_Character : MonoBehaviour
     }
 
     /// <summary>
-    /// Each call moves to the next item: for example, item_num 2 hides items 0 and 1, then shows
-    /// item 1 and plays clip 1.
+    /// Each call moves to the next item: it hides every item, then, for example with item_num 2,
+    /// shows item 1 and plays clip 1.
     /// </summary>
     public void Generic_Method()
     {
        
+        // Wraps before the increment, so item_num stays 7 while the seventh callout reads it.
+        if (item_num == 7)
+        {
+            item_num = 0;
+        }
         item_num++;
-        for (int a = 0; a < item_num; a++)
+        for (int a = 0; a < item.Length; a++)
         {
            
             
@@ -65,12 +70,6 @@ public class FastFood_Character : MonoBehaviour
         item[item_num - 1].SetActive(true);
         clip[item_num - 1].GetComponent<AudioSource>().Play();
         StartCoroutine(wait_callout(0.1f));
-        if (item_num == 7)
-        {
-            // Reset after the item is shown, so the coroutine below reads 0 and its loop does not
-            // run.
-            item_num = 0;
-        }
     }
     IEnumerator wait_callout(float WaitTime)
     {

@@ -134,11 +134,11 @@ public class Sushi_Tray : MonoBehaviour
         {
             hand3.SetActive(false);
             GameManager.Instance.deal_success_street_maker++;
+            value = 0;
             // This flag allows the swap to the second customer only once.
             if (GameManager.Instance.istrue_street_maker == true)
             {
                 GameManager.Instance.istrue_street_maker = false;
-                value = 0;
                 // The stored character numbers are 1-based, so PlayerPrefs must hold values from 1
                 // up to the array length.
                 _Characters[PlayerPrefs.GetInt("character1") - 1].SetActive(false);

@@ -88,8 +88,6 @@ public class Tradionional_character : MonoBehaviour
         }
         else if (item_num == 4)
         {
-            // The value wraps to 0 here, so the next increment starts again at item 1.
-            item_num = 0;
             item[0].SetActive(false);
             item[1].SetActive(false);
             item[2].SetActive(false);
@@ -124,6 +122,8 @@ public class Tradionional_character : MonoBehaviour
         }
         else if (item_num == 4)
         {
+            // The value wraps to 0 here, once read, so the next increment starts again at item 1.
+            item_num = 0;
             iTween.ScaleTo(callout[3], iTween.Hash("x", 1f, "y", 1f, "easetype", iTween.EaseType.linear, "time", 1f));
             yield return new WaitForSeconds(4f);
             callout[3].SetActive(false);
