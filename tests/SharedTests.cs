@@ -261,7 +261,7 @@ public class SharedTests : World
         GameObject hero = Obj("hero", 0, 0, typeof(Animator), typeof(CharacterMotion));
         Run(1f);
         Assert.Equal(240f, spin.eulerAngles.z, 1);
-        Assert.True(Vector3.Distance(new Vector3(330, 300, 348), flare.eulerAngles) < 0.1f);
+        Assert.True((new Vector3(330, 300, 348) - flare.eulerAngles).magnitude < 0.1f);
 
         target.position = new Vector3(3, 4, 0);
         Input.SetAxis("Horizontal", -0.5f);

@@ -380,7 +380,7 @@ public partial class StreetFoodTests
             part.GetComponent<BoxCollider>().enabled = i < 3;
             part.transform.parent = bowl.transform;
         }
-        bowl.transform.Find("btn").name = "tomato_soue";
+        bowl.transform.GetChild(8).name = "tomato_soue";
         beef_barbq grill = Wire(On<beef_barbq>("grill"));
         plate1 first = Wire(On<plate1>("plate_one"));
         plate2 second = On<plate2>("plate_two");

@@ -29,7 +29,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled = true;
-        public bool isTrigger;
     }
 
     public class BoxCollider : Collider { }
@@ -39,10 +38,7 @@ namespace UnityEngine
         public Mesh sharedMesh;
     }
 
-    public class Collider2D : Behaviour
-    {
-        public bool isTrigger;
-    }
+    public class Collider2D : Behaviour { }
 
     public class BoxCollider2D : Collider2D { }
 
@@ -95,7 +91,6 @@ namespace UnityEngine
         int[][] submeshes = new int[0][];
 
         public Vector3[] normals = new Vector3[0];
-        public Vector3[] vertices = new Vector3[0];
 
         public int subMeshCount
         {
@@ -108,7 +103,7 @@ namespace UnityEngine
 
         internal Mesh Copy()
         {
-            var m = new Mesh { name = name, normals = (Vector3[])normals.Clone(), vertices = (Vector3[])vertices.Clone() };
+            var m = new Mesh { name = name, normals = (Vector3[])normals.Clone() };
             m.submeshes = submeshes.Select(t => t == null ? null : (int[])t.Clone()).ToArray();
             return m;
         }

@@ -94,8 +94,6 @@ namespace UnityEngine
 
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name, params Type[] types)
         {
             this.name = name;
@@ -186,8 +184,6 @@ namespace UnityEngine
 
         public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
 
-        public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
-
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             return EngineHost.objects.Where(go => go.tag == tag && go.activeInHierarchy).ToArray();
@@ -274,8 +270,6 @@ namespace UnityEngine
             return EngineHost.Call(this, methodName, value) as Coroutine;
         }
 
-        public void StopAllCoroutines() { EngineHost.coroutines.RemoveAll(c => c.owner == this); }
-
         public void Invoke(string methodName, float time)
         {
             EngineHost.invokes.Add(new EngineHost.PendingInvoke { owner = this, method = methodName, due = Time.time + time });
@@ -289,8 +283,6 @@ namespace UnityEngine
     {
         internal readonly Type[] types;
         public RequireComponent(Type type) { types = new[] { type }; }
-        public RequireComponent(Type type, Type type2) { types = new[] { type, type2 }; }
-        public RequireComponent(Type type, Type type2, Type type3) { types = new[] { type, type2, type3 }; }
     }
 
     [AttributeUsage(AttributeTargets.Class)]

@@ -14,7 +14,7 @@ namespace UnityEngine
         public static int frameCount { get; internal set; }
     }
 
-    public enum KeyCode { None, Escape, Space, Return, LeftArrow, RightArrow }
+    public enum KeyCode { None, Escape }
 
     /// <summary>The host sets the pointer, presses, keys and axes before a frame.</summary>
     public static class Input
@@ -82,9 +82,7 @@ namespace UnityEngine
 
         public static int GetInt(string key, int defaultValue = 0) { return ints.TryGetValue(key, out int v) ? v : defaultValue; }
         public static void SetInt(string key, int value) { ints[key] = value; }
-        public static bool HasKey(string key) { return ints.ContainsKey(key); }
         public static void DeleteAll() { ints.Clear(); }
-        public static void Save() { }
     }
 
     public static class Debug

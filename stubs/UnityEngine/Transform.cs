@@ -37,20 +37,11 @@ namespace UnityEngine
             }
         }
 
-        public void SetParent(Transform p) { parent = p; }
-
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
 
-        public Transform Find(string n)
-        {
-            foreach (Transform c in children) if (c.name == n) return c;
-            return null;
-        }
-
         public void Rotate(Vector3 eulers) { eulerAngles = eulerAngles + eulers; }
         public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-        public void Translate(Vector3 v) { position = position + v; }
     }
 }

@@ -3,7 +3,7 @@
 // move (its Update, with Time.deltaTime) and which is destroyed when done. Arguments come in a
 // Hashtable (Hash), read without regard to case: "time" (default 1 s) or "speed" (units per
 // second), "delay", "easetype" (enum or name; every ease runs linear), "looptype" (looping tweens
-// never end), "islocal", "oncomplete" / "oncompletetarget" / "oncompleteparams". A tween that
+// never end), "islocal", "oncomplete" / "oncompletetarget". A tween that
 // starts (after its delay) replaces a running one of the same kind on the same object. Written
 // from what the scripts in src/ call.
 using System;
@@ -33,7 +33,6 @@ public class iTween : MonoBehaviour
     string onComplete;
     bool hasTarget;
     GameObject onCompleteTarget;
-    object onCompleteParams;
 
     // ---- Argument table --------------------------------------------------------------------
 
@@ -119,7 +118,6 @@ public class iTween : MonoBehaviour
             tween.hasTarget = true;
             tween.onCompleteTarget = completeTarget as GameObject;
         }
-        if (args.TryGetValue("oncompleteparams", out object completeParams)) tween.onCompleteParams = completeParams;
     }
 
     // ---- Running on the engine's frames ----------------------------------------------------
@@ -230,7 +228,7 @@ public class iTween : MonoBehaviour
         Kill();
         if (string.IsNullOrEmpty(onComplete)) return;
         GameObject receiver = hasTarget ? onCompleteTarget : gameObject;
-        if (receiver) receiver.SendMessage(onComplete, onCompleteParams);
+        if (receiver) receiver.SendMessage(onComplete);
     }
 
     void Kill()

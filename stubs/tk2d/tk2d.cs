@@ -16,13 +16,10 @@ public class tk2dSpriteAnimator : Component
 {
     /// <summary>The clip Play() starts, as the scene would set it.</summary>
     public string defaultClip = "default";
-    /// <summary>The clip playing (null when stopped), and how many times Play was called.</summary>
+    /// <summary>The clip playing (null when stopped).</summary>
     public string playing;
-    public int playCount;
 
-    public bool Playing { get { return playing != null; } }
-
-    public void Play() { playing = defaultClip; playCount++; }
+    public void Play() { playing = defaultClip; }
     public void Stop() { playing = null; }
 }
 
