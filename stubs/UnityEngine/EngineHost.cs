@@ -206,7 +206,8 @@ namespace UnityEngine
             coroutines.Remove(co);
         }
 
-        internal static void StopCoroutinesUnder(GameObject go)
+        /// <summary>Stops the coroutines of every behaviour whose object is now inactive.</summary>
+        internal static void StopInactiveCoroutines()
         {
             foreach (Coroutine co in coroutines.ToList())
                 if (!co.owner || !co.owner.gameObject.activeInHierarchy) Finish(co);

@@ -125,7 +125,7 @@ namespace UnityEngine
             active = value;
             if (!activeInHierarchy)
             {
-                EngineHost.StopCoroutinesUnder(this);
+                EngineHost.StopInactiveCoroutines();
                 return;
             }
             WakeTree();
