@@ -6,6 +6,22 @@ using UnityEngine;
 /// </summary>
 public class Drag2_fast_food : Drag_fast_food
 {
+	/// <summary>
+	/// cakemixture_fast_food keeps the colliders of "bowl" and "pbowl" off while they are filled,
+	/// so an item let go over the bowl, or the bowl over the pan, arrives there.
+	/// </summary>
+	protected override string Over()
+	{
+		if (FindObjectOfType<cakemixture_fast_food>() == null)
+		{
+			return null;
+		}
+		string at = name == "bowl" ? "pbowl" : "bowl";
+		GameObject target = GameObject.Find(at);
+		Vector3 point = new Vector3(transform.position.x, transform.position.y, target.transform.position.z);
+		return target.GetComponent<Renderer>().bounds.Contains(point) ? at : null;
+	}
+
 	protected override bool Arrive(string at)
 	{
 		pizzatoping_fast_food toping = FindObjectOfType<pizzatoping_fast_food>();

@@ -2,9 +2,10 @@ using UnityEngine;
 
 /// <summary>
 /// Drag of the kitchen items. The player drags the item to where it is used; on arrival there
-/// (OnTriggerEnter) the scene script's matching handler is called once and the item is left
-/// there, because the handler tilts it in place and later tweens it away. Released anywhere else
-/// it goes back to where the drag began. Drag1_fast_food and Drag2_fast_food only change Arrive.
+/// (OnTriggerEnter, or let go over it where Over names it) the scene script's matching handler
+/// is called once and the item is left there, because the handler tilts it in place and later
+/// tweens it away. Released anywhere else it goes back to where the drag began.
+/// Drag1_fast_food and Drag2_fast_food change Arrive; Drag2_fast_food also Over.
 /// </summary>
 public class Drag_fast_food : MonoBehaviour
 {
@@ -29,6 +30,11 @@ public class Drag_fast_food : MonoBehaviour
 
 	private void OnMouseUp()
 	{
+		string over = Over();
+		if (over != null)
+		{
+			Reach(over);
+		}
 		if (!arrived)
 		{
 			gameObject.transform.position = GameManager.Instance.is_old_position_fast_food;
@@ -37,7 +43,12 @@ public class Drag_fast_food : MonoBehaviour
 
 	private void OnTriggerEnter(Collider other)
 	{
-		if (!arrived && Arrive(other.gameObject.name))
+		Reach(other.gameObject.name);
+	}
+
+	private void Reach(string at)
+	{
+		if (!arrived && Arrive(at))
 		{
 			arrived = true;
 			// The rolling pin stays draggable until doughwork removes this component.
@@ -46,6 +57,15 @@ public class Drag_fast_food : MonoBehaviour
 				Destroy(this);
 			}
 		}
+	}
+
+	/// <summary>
+	/// The name of the object the item is let go over, where that counts as arriving there
+	/// without a trigger; null when only a trigger does.
+	/// </summary>
+	protected virtual string Over()
+	{
+		return null;
 	}
 
 	/// <summary>

@@ -134,7 +134,7 @@ public class KitchenTests : World
 		Mixing();
 		Run(3);
 		Vector3 start = Go("jug").transform.position;
-		DragOnto(Go("jug"), Go("egg1"));
+		DragOnto(Go("jug"), Go("water"));
 		Run(2);
 		Assert.Equal(start, Go("jug").transform.position);
 		Assert.Equal(0f, Alpha("jlayer"));
@@ -224,10 +224,15 @@ public class KitchenTests : World
 		var cake = Host<cakemixture_fast_food>();
 		(cake.p_system, cake.p_system1, cake.p_system2, cake.cmp) = (cake.GetComponent<ParticleSystem>(), cake.GetComponent<ParticleSystem>(), cake.GetComponent<ParticleSystem>(), cake.GetComponent<AudioSource>());
 		Run(3);
-		foreach (string n in new[] { "spoon", "flour", "milk", "oil", "egg", "machine" })
+		// The bowl and the pan keep their colliders off: the items arrive by being let go over them.
+		Assert.False(Go("bowl").GetComponent<BoxCollider>().enabled || Go("pbowl").GetComponent<BoxCollider>().enabled);
+		string[] layers = { "slayer", "flayer", "mlayer", "olayer" };
+		string[] items = { "spoon", "flour", "milk", "oil", "egg", "machine" };
+		for (int i = 0; i < items.Length; i++)
 		{
-			DragOnto(Go(n), Go("bowl"));
+			DragOnto(Go(items[i]), Go("bowl"));
 			Run(8);
+			if (i < layers.Length) Assert.True(Alpha(layers[i]) > 1);
 		}
 		Assert.True(Alpha("mixture") > 1 && Shown("b_egg"));
 		DragOnto(Go("bowl"), Go("pbowl"));

@@ -110,10 +110,12 @@ namespace UnityEngine
             go.SendMessage("OnMouseUp");
         }
 
-        /// <summary>Two objects meet: each gets OnTriggerEnter with the other's collider.</summary>
+        /// <summary>Two objects meet: each gets OnTriggerEnter with the other's collider, only while
+        /// both colliders are enabled.</summary>
         public static void Trigger(GameObject a, GameObject b)
         {
             Collider ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>();
+            if (!ca || !ca.enabled || !cb || !cb.enabled) return;
             a.SendMessage("OnTriggerEnter", cb);
             b.SendMessage("OnTriggerEnter", ca);
         }
