@@ -51,7 +51,9 @@ public class ElneRex_Rewarded_Canvas : MonoBehaviour
 
     private void Update()
     {
-        if (myButton)
+        // Once unlocked the button stays usable: Destroy(this) takes effect only at the end of
+        // the frame, so this Update may still run once after the unlock.
+        if (myButton && PlayerPrefs.GetInt(this.gameObject.name) != 1)
         {
             // The button is usable when either network has a video, with AdMob tried first in
             // ShowAd and Unity Ads as fallback.

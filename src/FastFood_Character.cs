@@ -73,13 +73,11 @@ public class FastFood_Character : MonoBehaviour
     }
     IEnumerator wait_callout(float WaitTime)
     {
+        // This order's own callout, read before the waits, so a later order does not change it.
+        GameObject own = callout[item_num - 1];
         yield return new WaitForSeconds(WaitTime);
-        // item_num is read again after the delay, so it reflects any change made in the meantime.
-        for (int i = 0; i < item_num; i++)
-        {
-            iTween.ScaleTo(callout[item_num - 1], iTween.Hash("x", 1f, "y", 1f, "easetype", iTween.EaseType.linear, "time", 1f));
-            yield return new WaitForSeconds(4f);
-            callout[item_num - 1].SetActive(false);
-        }
+        iTween.ScaleTo(own, iTween.Hash("x", 1f, "y", 1f, "easetype", iTween.EaseType.linear, "time", 1f));
+        yield return new WaitForSeconds(4f);
+        own.SetActive(false);
     }
 }

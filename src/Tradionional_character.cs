@@ -84,6 +84,7 @@ public class Tradionional_character : MonoBehaviour
             item[1].SetActive(false);
             item[2].SetActive(true);
             item[3].SetActive(false);
+            clip[2].GetComponent<AudioSource>().Play();
             StartCoroutine(wait_callout(.1f));
         }
         else if (item_num == 4)

@@ -111,9 +111,13 @@ public class SharedTests : World
         Assert.Equal(1, PlayerPrefs.GetInt("Level5"));
         Assert.False(script);
         Assert.False(icon);
+        // The video was just used and no other ad is ready: the unlocked button stays usable.
+        Assert.True(button.interactable);
 
         SceneManager.LoadScene("Menu");
         EngineHost.Frame();
+        // Offline at the next start: the video the button asks for never becomes ready.
+        RewardBasedVideoAd.Instance.OnAdLoaded += (sender, args) => RewardBasedVideoAd.Instance.isLoaded = false;
         script = CanvasButton();
         button = script.GetComponent<Button>();
         icon = script.videoIcon.GetComponent<Image>();

@@ -271,14 +271,19 @@ public partial class StreetFoodTests : World
         Wire(traditional);
         FastFood_Character.item_num = 6;
         pizza_Character.item_num = 2;
-        Tradionional_character.item_num = 3;
+        Tradionional_character.item_num = 2;
 
-        // Each customer "character1" walks in; the traditional one orders its last item at once.
+        // Each customer "character1" walks in; the traditional one orders its third item at once.
         Run(1.2f);
         Assert.True(walker._Characters[1].activeSelf);
         Assert.Equal(new[] { -1.69f, -0.73f }, new[] { walker._Characters[1].transform.localPosition.x, walker._Characters[1].transform.localPosition.y });
         Assert.Equal(new[] { 1.69f, -0.73f }, new[] { fast._Characters[1].transform.localPosition.x, fast._Characters[1].transform.localPosition.y });
-        Assert.True(traditional.item[3].activeSelf && !traditional.item[0].activeSelf);
+        Assert.True(traditional.item[2].activeSelf && traditional.clip[2].GetComponent<AudioSource>().isPlaying);
+        // Its last item, as Sushi_Tray orders it, then starts over.
+        Tradionional_character.item_num++;
+        traditional.Generic_Method();
+        Run(1.2f);
+        Assert.True(traditional.item[3].activeSelf && !traditional.item[2].activeSelf);
         Assert.True(traditional.clip[3].GetComponent<AudioSource>().isPlaying);
         Assert.Equal(1f, traditional.callout[3].transform.localScale.x, 3);
         Assert.Equal(0, Tradionional_character.item_num);
@@ -291,6 +296,10 @@ public partial class StreetFoodTests : World
         fast.Generic_Method();
         Assert.Equal(1, FastFood_Character.item_num);
         Assert.True(fast.item[0].activeSelf && !fast.item[6].activeSelf);
+        // Order 1 came while order 7's wait runs: each callout is hidden 4 s after its own order.
+        Run(3.2f);
+        Assert.True(fast.callout[0].activeSelf && !fast.callout[6].activeSelf);
+        Assert.Equal(1f, fast.callout[0].transform.localScale.x, 3);
 
         pizza.Generic_Method();
         Assert.True(pizza.item[2].activeSelf && !pizza.item[0].activeSelf);
