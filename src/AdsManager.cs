@@ -36,8 +36,8 @@ public class AdsManager : MonoBehaviour
         // before this Start runs.
         MobileAds.Initialize(ElneRexAds.app_id);
 
-        // Creates the first banner here because every positioned Banner_ method calls Hide on the
-        // current one before replacing it.
+        // Creates the first banner here because every positioned Banner_ method calls Destroy on
+        // the current one before replacing it.
         Banner_Default();
 
         Advertisement.Initialize(ElneRexAds.unity_ad_id);
@@ -53,9 +53,8 @@ public class AdsManager : MonoBehaviour
     #region Admob Banners
     public void Banner_Top_Smart()
     {
-        // Hides the previous banner before building a new one at the chosen spot; the old view is
-        // only hidden, not destroyed.
-        bannerView.Hide();
+        // Destroys the previous banner before building a new one at the chosen spot.
+        bannerView.Destroy();
         bannerView = new BannerView(ElneRexAds.banner_id, AdSize.SmartBanner, AdPosition.Top);
         // Every request is tagged child-directed because the game is aimed at children.
         AdRequest request = new AdRequest.Builder().TagForChildDirectedTreatment(true).Build();
@@ -65,42 +64,42 @@ public class AdsManager : MonoBehaviour
     public void Banner_Bottom_Smart()
     {
 
-        bannerView.Hide();
+        bannerView.Destroy();
         bannerView = new BannerView(ElneRexAds.banner_id, AdSize.SmartBanner, AdPosition.Bottom);
         AdRequest request = new AdRequest.Builder().TagForChildDirectedTreatment(true).Build();
         bannerView.LoadAd(request);
     }
     public void Banner_Top_Left()
     {
-        bannerView.Hide();
+        bannerView.Destroy();
         bannerView = new BannerView(ElneRexAds.banner_id, AdSize.Banner, AdPosition.TopLeft);
         AdRequest request = new AdRequest.Builder().TagForChildDirectedTreatment(true).Build();
         bannerView.LoadAd(request);
     }
     public void Banner_Top_Right()
     {
-        bannerView.Hide();
+        bannerView.Destroy();
         bannerView = new BannerView(ElneRexAds.banner_id, AdSize.Banner, AdPosition.TopRight);
         AdRequest request = new AdRequest.Builder().TagForChildDirectedTreatment(true).Build();
         bannerView.LoadAd(request);
     }
     public void Banner_Top_Center()
     {
-        bannerView.Hide();
+        bannerView.Destroy();
         bannerView = new BannerView(ElneRexAds.banner_id, AdSize.Banner, AdPosition.Top);
         AdRequest request = new AdRequest.Builder().TagForChildDirectedTreatment(true).Build();
         bannerView.LoadAd(request);
     }
     public void Banner_Bottom_Left()
     {
-        bannerView.Hide();
+        bannerView.Destroy();
         bannerView = new BannerView(ElneRexAds.banner_id, AdSize.Banner, AdPosition.BottomLeft);
         AdRequest request = new AdRequest.Builder().TagForChildDirectedTreatment(true).Build();
         bannerView.LoadAd(request);
     }
     public void Banner_Bottom_Center()
     {
-        bannerView.Hide();
+        bannerView.Destroy();
         bannerView = new BannerView(ElneRexAds.banner_id, AdSize.Banner, AdPosition.Bottom);
         AdRequest request = new AdRequest.Builder().TagForChildDirectedTreatment(true).Build();
         bannerView.LoadAd(request);
@@ -108,7 +107,7 @@ public class AdsManager : MonoBehaviour
 
     public void Banner_Bottom_Right()
     {
-        bannerView.Hide();
+        bannerView.Destroy();
         bannerView = new BannerView(ElneRexAds.banner_id, AdSize.Banner, AdPosition.BottomRight);
         AdRequest request = new AdRequest.Builder().TagForChildDirectedTreatment(true).Build();
         bannerView.LoadAd(request);
@@ -207,8 +206,8 @@ public class AdsManager : MonoBehaviour
     #region RewardBasedVideo
 
     /// <summary>
-    /// Each call adds the handlers again to the one shared instance, so repeated calls make every
-    /// event fire the handler several times.
+    /// Each call takes the handlers off the one shared instance before adding them, so every
+    /// event fires each handler once however often this runs.
     /// </summary>
     public void Load_RewardBasedVideo()
     {
@@ -216,18 +215,25 @@ public class AdsManager : MonoBehaviour
         rewardBasedVideo.LoadAd(request, ElneRexAds.rewarded_id);
 
         // Called when an ad request has successfully loaded.
+        rewardBasedVideo.OnAdLoaded -= HandleRewardBasedVideoLoaded;
         rewardBasedVideo.OnAdLoaded += HandleRewardBasedVideoLoaded;
         // Called when an ad request failed to load.
+        rewardBasedVideo.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
         rewardBasedVideo.OnAdFailedToLoad += HandleRewardBasedVideoFailedToLoad;
         // Called when an ad is shown.
+        rewardBasedVideo.OnAdOpening -= HandleRewardBasedVideoOpened;
         rewardBasedVideo.OnAdOpening += HandleRewardBasedVideoOpened;
         // Called when the ad starts to play.
+        rewardBasedVideo.OnAdStarted -= HandleRewardBasedVideoStarted;
         rewardBasedVideo.OnAdStarted += HandleRewardBasedVideoStarted;
         // Called when the user should be rewarded for watching a video.
+        rewardBasedVideo.OnAdRewarded -= HandleRewardBasedVideoRewarded;
         rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
         // Called when the ad is closed.
+        rewardBasedVideo.OnAdClosed -= HandleRewardBasedVideoClosed;
         rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
         // Called when the ad click caused the user to leave the application.
+        rewardBasedVideo.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
         rewardBasedVideo.OnAdLeavingApplication += HandleRewardBasedVideoLeftApplication;
 
     }
@@ -242,8 +248,11 @@ public class AdsManager : MonoBehaviour
         MonoBehaviour.print(
             "HandleRewardBasedVideoFailedToLoad event received with message: "
                              + args.Message);
-        // Retries with no delay or reachability check, so offline failures keep re-requesting.
-        Load_RewardBasedVideo();
+        // Retries only while some network is reachable, as the interstitial does.
+        if (Application.internetReachability != NetworkReachability.NotReachable)
+        {
+            Load_RewardBasedVideo();
+        }
 
     }
 

@@ -130,15 +130,24 @@ public class ElneRex_Rewarded_Canvas : MonoBehaviour
 
 
     /// <summary>
-    /// Retries the AdMob load on every failure with no delay.
+    /// Retries the AdMob load on every failure with no delay, while some network is reachable.
     /// </summary>
     private void HandleRewardBasedVideoFailedToLoad(object sender, AdFailedToLoadEventArgs args)
     {
         MonoBehaviour.print(
             "HandleRewardBasedVideoFailedToLoad event received with message: "
                              + args.Message);
-        RequestRewardBasedVideo();
+        if (Application.internetReachability != NetworkReachability.NotReachable)
+        {
+            RequestRewardBasedVideo();
+        }
 
+    }
+
+    // The shared video outlives this button, so its handler comes off with it.
+    private void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdFailedToLoad -= this.HandleRewardBasedVideoFailedToLoad;
     }
 
 

@@ -150,8 +150,18 @@ public class ElneRex_Rewarded_tk2d : MonoBehaviour
         MonoBehaviour.print(
             "HandleRewardBasedVideoFailedToLoad event received with message: "
                              + args.Message);
-        RequestRewardBasedVideo();
+        // Retries while some network is reachable.
+        if (Application.internetReachability != NetworkReachability.NotReachable)
+        {
+            RequestRewardBasedVideo();
+        }
 
+    }
+
+    // The shared video outlives this button, so its handler comes off with it.
+    private void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdFailedToLoad -= this.HandleRewardBasedVideoFailedToLoad;
     }
 
 

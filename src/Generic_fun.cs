@@ -59,6 +59,7 @@ public class Generic_fun : MonoBehaviour {
 
     IEnumerator wait_movet(float WaitTime)
     {
+        yield return new WaitForSeconds(WaitTime);
         // contain is move forward and backword
         iTween.MoveTo(contan, iTween.Hash("y", 11f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 2.0f));
         // 2.1 s waits just past the 2 s tween so the return move does not fight the outgoing one.

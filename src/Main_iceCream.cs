@@ -70,10 +70,8 @@ public class Main_iceCream : MonoBehaviour {
 		hit.Play ();
 		hit1.Play ();
 
-		// The clone keeps the prefab's position as it was before the next line; the next line
-		// moves the prefab asset itself, so the new position only applies to cones spawned later.
-		Instantiate (cone_type [a - 1]);
-		cone_type [a - 1].transform.position = new Vector3 (-0.33f, -2.46f, 0.03065785f);
+		// The new cone is put on the cone spot; the prefab itself is left where it is.
+		Instantiate (cone_type [a - 1]).transform.position = new Vector3 (-0.33f, -2.46f, 0.03065785f);
 		cone_value = a - 1;
 
 		my_fun ();

@@ -103,6 +103,8 @@ public class beefsandwich : MonoBehaviour
 
         else if (other.name == "beefsandwichchese")
         {
+            this.hit.gameObject.transform.position = base.gameObject.transform.position;
+            this.hit.Play();
 
             value++;
 

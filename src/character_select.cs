@@ -66,8 +66,7 @@ public class character_select : MonoBehaviour
         if (_CharacterCount == 1)
         {
             PlayerPrefs.SetInt("character1", a);
-            // Only the first branch increments, so taps after the second pick re-enter the second
-            // branch.
+            // Each pick increments, so taps after the second pick do nothing.
             _CharacterCount++;
             character[a-1].GetComponent<Animator>().enabled = false;
             character[a-1].transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
@@ -77,7 +76,7 @@ public class character_select : MonoBehaviour
         else if (_CharacterCount == 2)
         {
             PlayerPrefs.SetInt("character2", a);
-          
+            _CharacterCount++;
             character[a-1].GetComponent<Animator>().enabled = false;
             character[a-1].transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
             character[a-1].GetComponent<BoxCollider>().enabled = false;

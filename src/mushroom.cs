@@ -16,15 +16,15 @@ public class mushroom : MonoBehaviour
     public GameObject hand3;
 
     /// <summary>
-    /// Static, so it is shared by every instance and survives scene reloads; only Active_hand
-    /// resets it, once it reaches 5.
+    /// Static, so it is shared by every instance and survives scene reloads; Start and Active_hand
+    /// (once it reaches 5) reset it.
     /// </summary>
     public static int value;
     public ParticleSystem hit;
 
     void Start()
     {
-        
+        value = 0;
     }
     public IEnumerator OnTriggerEnter(Collider other)
     {

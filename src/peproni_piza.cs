@@ -17,14 +17,14 @@ public class peproni_piza : MonoBehaviour
 
     /// <summary>
     /// This counter is separate from mushroom.value, but it is static in the same way, so it
-    /// persists across instances and scene loads until reset at 4.
+    /// persists across instances and scene loads until reset at 4 or by Start.
     /// </summary>
     public static int value;
     public ParticleSystem hit;
 
     void Start()
     {
-        
+        value = 0;
     }
     public IEnumerator OnTriggerEnter(Collider other)
     {

@@ -7,8 +7,8 @@ using System.Collections;
 /// </summary>
 public class pizza_Character : MonoBehaviour {
     /// <summary>
-    /// Static, so the order position persists across scene loads; it counts 1..3, and wait_callout
-    /// sets it back to 0 after order 3.
+    /// Static, so the order position persists across scene loads; it counts 1..3, and the call
+    /// after order 3 starts again at 1.
     /// </summary>
     public static int item_num = 0;
     public GameObject[] _Characters;
@@ -56,8 +56,12 @@ public class pizza_Character : MonoBehaviour {
 
     public void Generic_Method()
 	{
-        // Each call advances to the next order; a fourth call before the reset leaves item_num at
-        // 4, and then nothing is shown.
+        // Each call advances to the next order; it wraps before the increment, so item_num stays 3
+        // while the third callout reads it.
+        if (item_num == 3)
+        {
+            item_num = 0;
+        }
         item_num++;
 		if (item_num == 1)
 		{
@@ -110,9 +114,6 @@ public class pizza_Character : MonoBehaviour {
             iTween.ScaleTo(callout[2], iTween.Hash("x", 1f, "y", 1f, "easetype", iTween.EaseType.linear, "time", 1f));
             yield return new WaitForSeconds(4f);
             callout[2].SetActive(false);
-            // Resetting after the third callout lets the next order start again from the first
-            // pizza.
-            item_num = 0;
         }
     }
 }

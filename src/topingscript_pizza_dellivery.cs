@@ -111,9 +111,8 @@ public class topingscript_pizza_dellivery : MonoBehaviour
 				}
 			}
 		}
-		// This check runs every frame while the count is 8, so the effects and tweens restart each
-		// frame; one more tap makes the count 9 and stops it.
-		if(GameManager.Instance.sitems_pizza_dellivery == 8)
+		// Runs once when the count reaches 8: s_topng_pizza_dellivery 10 marks it done.
+		if(GameManager.Instance.sitems_pizza_dellivery == 8 && GameManager.Instance.s_topng_pizza_dellivery != 10)
 		{
 				cmp.Play ();
 			scmp.Play ();

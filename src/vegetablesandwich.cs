@@ -10,7 +10,7 @@ public class vegetablesandwich : MonoBehaviour
 	private void Start()
 	{
 	
-
+		vegetablesandwich.value = 0;
 	}
     public GameObject plate;
     public GameObject hand1;
@@ -125,6 +125,8 @@ public class vegetablesandwich : MonoBehaviour
 
         else if (other.name == "vegetablesandwichonion")
         {
+            this.hit.gameObject.transform.position = base.gameObject.transform.position;
+            this.hit.Play();
 
             value++;
 

@@ -95,9 +95,10 @@ public class DeliveryTests : World
             EngineHost.Frame();
         }
         Assert.Equal(8, dough.transform.childCount);
-        // The tween restarts each frame while the count is 8, so "next" closes in on its spot.
-        Run(6f);
+        // "next" comes in once and pulses: up to 1.2 in 1 s, back to 1 in the next.
+        Run(2f);
         Assert.Equal(4f, GameObject.Find("next").transform.position.x, 1);
+        Assert.Equal(1f, GameObject.Find("next").transform.localScale.x, 1);
 
         script.backbutton();
         Assert.Equal(22, LoadingScene.SceneNumber);

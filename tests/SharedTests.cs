@@ -63,6 +63,13 @@ public class SharedTests : World
         Assert.Equal(1, RewardBasedVideoAd.Instance.showCount);
         Assert.Equal("rewarded", RewardBasedVideoAd.Instance.adUnitId);
         Assert.True(RewardBasedVideoAd.Instance.IsLoaded());
+        // The next video, after that reload, runs each of its handlers once.
+        var log = new System.IO.StringWriter();
+        System.IO.TextWriter console = System.Console.Out;
+        System.Console.SetOut(log);
+        ads.GetComponent<ElneRexAds>().Show_Rewarded_Video();
+        System.Console.SetOut(console);
+        Assert.Single(log.ToString().Split('\n'), line => line == "HandleRewardBasedVideoClosed event received");
         ElneRexAds.Show_Unity_video_Ad();
         Assert.Equal(1, Advertisement.showCount);
 

@@ -217,7 +217,11 @@ public partial class StreetFoodTests
         Run(7.6f);
         Assert.True(tops.All(top => top.GetComponent<BoxCollider>().enabled));
         Assert.False(GameObject.Find(prefix + "_soucelayer").GetComponent<SpriteRenderer>().enabled);
-        foreach (GameObject top in tops) DragOnto(top, maker.gameObject);
+        foreach (GameObject top in tops)
+        {
+            Assert.False(dough.GetComponent<BoxCollider>().enabled);
+            DragOnto(top, maker.gameObject);
+        }
         Assert.True(tops.All(top => top.transform.parent == dough.transform));
         Assert.True(dough.GetComponent<BoxCollider>().enabled);
         DragOnto(dough, oven.gameObject);
@@ -234,7 +238,8 @@ public partial class StreetFoodTests
         Tk2d();
         foreach (string name in new[] { "mushroom_sound", "margherita_sound", "pepperoni_sound", "Steam", "firworks", "dhakkan", "mushroombowly" }) Item(name);
         pizza_Character.item_num = 0;
-        mushroom.value = 0;
+        // An earlier visit left after two drops: the count starts over with the scene.
+        mushroom.value = 2;
         pizza_Character order = On<pizza_Character>("character");
         order._Characters = Items("customer", 5, false);
         order.item = Items("order", 3, false);
@@ -260,6 +265,16 @@ public partial class StreetFoodTests
         Assert.False(tray.game_success.activeSelf);
         Run(0.2f);
         Assert.True(tray.game_success.activeSelf);
+        NoScriptErrors();
+    }
+
+    /// <summary>The pepperoni pizza, its count left at 1 by an earlier visit, is sauced, topped and baked.</summary>
+    [Fact]
+    public void PepperoniPizzaIsSaucedToppedAndBaked()
+    {
+        foreach (string name in new[] { "Steam", "dhakkan", "pepronibowly", "pizza-tray" }) Item(name);
+        peproni_piza.value = 1;
+        BakePizza<peproni_piza, peproni_fry>("peproni", "peproni_play", "peproni_tommato", "peproni_capsium", "peproni_leaf");
         NoScriptErrors();
     }
 

@@ -306,9 +306,13 @@ public partial class StreetFoodTests : World
         Assert.True(GameObject.Find("pepperoni_sound").GetComponent<AudioSource>().isPlaying);
         Run(1.2f);
         Assert.Equal(1f, pizza.callout[2].transform.localScale.x, 3);
-        Run(4f);
+        // An order during order 3's wait (as when the scene opens again then) is the first pizza.
+        pizza.Generic_Method();
+        Assert.True(pizza.item[0].activeSelf && !pizza.item[2].activeSelf);
+        Run(3f);
         Assert.False(pizza.callout[2].activeSelf);
-        Assert.Equal(0, pizza_Character.item_num);
+        Assert.Equal(1f, pizza.callout[0].transform.localScale.x, 3);
+        Assert.Equal(1, pizza_Character.item_num);
         NoScriptErrors();
     }
 

@@ -1,6 +1,7 @@
 // Stand-in for the Google Mobile Ads banner: writes one line per call. LoadAd always succeeds and
 // puts the banner on screen (the scripts load, then Hide, to keep it off); Show / Hide only flip
-// isShown. Every banner made is kept in `all` (and `last`) until EngineHost.Reset.
+// isShown; Destroy takes it off the screen. Every banner made is kept in `all` (and `last`) until
+// EngineHost.Reset.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -51,6 +52,12 @@ namespace GoogleMobileAds.Api
         {
             isShown = false;
             Console.WriteLine("BannerView Hide " + adUnitId + " at " + position);
+        }
+
+        public void Destroy()
+        {
+            isShown = false;
+            Console.WriteLine("BannerView Destroy " + adUnitId + " at " + position);
         }
 
         public static void Reset() { all.Clear(); last = null; }
