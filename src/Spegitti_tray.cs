@@ -51,26 +51,14 @@ public class Spegitti_tray : MonoBehaviour
 			// Each wait lets the previous tween or particle burst finish before the next item
 			// moves.
 			yield return new WaitForSeconds(1f);
-			Hashtable hashtable = new Hashtable();
-			hashtable.Add("x", -0.8920619);
-			hashtable.Add("y", 0.33f);
-			hashtable.Add("islocal", true);
-			hashtable.Add("easetype", iTween.EaseType.linear);
-			hashtable.Add("time", 1f);
-			iTween.MoveTo(GameObject.Find("spegiti_salid"), hashtable);
+			iTween.MoveTo(GameObject.Find("spegiti_salid"), iTween.Hash("x", -0.8920619, "y", 0.33f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 1f));
 			// The 0.9 s wait is just under the 1 s tween, so the hit burst fires as the item
 			// lands.
 			yield return new WaitForSeconds(0.9f);
 			hit.gameObject.transform.position = base.gameObject.transform.position;
 			hit.Play();
 			yield return new WaitForSeconds(1f);
-			Hashtable hashtable2 = new Hashtable();
-			hashtable2.Add("x", -0.72946525);
-			hashtable2.Add("y", -0.18034923);
-			hashtable2.Add("islocal", true);
-			hashtable2.Add("easetype", iTween.EaseType.linear);
-			hashtable2.Add("time", 1f);
-			iTween.MoveTo(GameObject.Find("spegiti_raita"), hashtable2);
+			iTween.MoveTo(GameObject.Find("spegiti_raita"), iTween.Hash("x", -0.72946525, "y", -0.18034923, "islocal", true, "easetype", iTween.EaseType.linear, "time", 1f));
 			yield return new WaitForSeconds(0.9f);
 			hit.gameObject.transform.position = base.gameObject.transform.position;
 			hit.Play();
@@ -122,55 +110,25 @@ public class Spegitti_tray : MonoBehaviour
 			// branch moves that customer to its own spot.
 			if (_Characters[0].activeInHierarchy)
 			{
-				Hashtable hashtable = new Hashtable();
-				hashtable.Add("x", 1.69f);
-				hashtable.Add("y", 1.19f);
-				hashtable.Add("islocal", true);
-				hashtable.Add("easetype", iTween.EaseType.linear);
-				hashtable.Add("time", 1f);
 				// Every branch moves the character2 entry; the index checks only select the target
 				// coordinates.
-				iTween.MoveTo(_Characters[PlayerPrefs.GetInt("character2") - 1], hashtable);
+				iTween.MoveTo(_Characters[PlayerPrefs.GetInt("character2") - 1], iTween.Hash("x", 1.69f, "y", 1.19f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 1f));
 			}
 			else if (_Characters[1].activeInHierarchy)
 			{
-				Hashtable hashtable2 = new Hashtable();
-				hashtable2.Add("x", 1.69f);
-				hashtable2.Add("y", -0.73);
-				hashtable2.Add("islocal", true);
-				hashtable2.Add("easetype", iTween.EaseType.linear);
-				hashtable2.Add("time", 1f);
-				iTween.MoveTo(_Characters[PlayerPrefs.GetInt("character2") - 1], hashtable2);
+				iTween.MoveTo(_Characters[PlayerPrefs.GetInt("character2") - 1], iTween.Hash("x", 1.69f, "y", -0.73, "islocal", true, "easetype", iTween.EaseType.linear, "time", 1f));
 			}
 			else if (_Characters[2].activeInHierarchy)
 			{
-				Hashtable hashtable3 = new Hashtable();
-				hashtable3.Add("x", 1.69f);
-				hashtable3.Add("y", 0.36f);
-				hashtable3.Add("islocal", true);
-				hashtable3.Add("easetype", iTween.EaseType.linear);
-				hashtable3.Add("time", 1f);
-				iTween.MoveTo(_Characters[PlayerPrefs.GetInt("character2") - 1], hashtable3);
+				iTween.MoveTo(_Characters[PlayerPrefs.GetInt("character2") - 1], iTween.Hash("x", 1.69f, "y", 0.36f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 1f));
 			}
 			else if (_Characters[3].activeInHierarchy)
 			{
-				Hashtable hashtable4 = new Hashtable();
-				hashtable4.Add("x", 1.69f);
-				hashtable4.Add("y", 0.89f);
-				hashtable4.Add("islocal", true);
-				hashtable4.Add("easetype", iTween.EaseType.linear);
-				hashtable4.Add("time", 1f);
-				iTween.MoveTo(_Characters[PlayerPrefs.GetInt("character2") - 1], hashtable4);
+				iTween.MoveTo(_Characters[PlayerPrefs.GetInt("character2") - 1], iTween.Hash("x", 1.69f, "y", 0.89f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 1f));
 			}
 			else if (_Characters[4].activeInHierarchy)
 			{
-				Hashtable hashtable5 = new Hashtable();
-				hashtable5.Add("x", 2.5f);
-				hashtable5.Add("y", 1.53f);
-				hashtable5.Add("islocal", true);
-				hashtable5.Add("easetype", iTween.EaseType.linear);
-				hashtable5.Add("time", 1f);
-				iTween.MoveTo(_Characters[PlayerPrefs.GetInt("character2") - 1], hashtable5);
+				iTween.MoveTo(_Characters[PlayerPrefs.GetInt("character2") - 1], iTween.Hash("x", 2.5f, "y", 1.53f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 1f));
 			}
 		}
 	}
