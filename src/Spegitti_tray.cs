@@ -39,14 +39,14 @@ public class Spegitti_tray : MonoBehaviour
 		// drops it.
 		if (other.name == "speghetti_handi ")
 		{
-			hit.gameObject.transform.position = base.gameObject.transform.position;
+			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play();
 			GameObject.Find("Steam").GetComponent<ParticleSystem>().Stop();
-			hand2.SetActive(value: false);
+			hand2.SetActive(false);
 			print("print");
 			// Removing the drag component locks the pot on the tray so the player cannot pull it
 			// away mid-sequence.
-			Object.Destroy(GameObject.Find("speghetti_handi ").GetComponent<Drag_Street_food_maker>());
+			Destroy(GameObject.Find("speghetti_handi ").GetComponent<Drag_Street_food_maker>());
 			other.gameObject.transform.localPosition = new Vector3(3.21f, 1.627f, 0.090478f);
 			// Each wait lets the previous tween or particle burst finish before the next item
 			// moves.
@@ -55,12 +55,12 @@ public class Spegitti_tray : MonoBehaviour
 			// The 0.9 s wait is just under the 1 s tween, so the hit burst fires as the item
 			// lands.
 			yield return new WaitForSeconds(0.9f);
-			hit.gameObject.transform.position = base.gameObject.transform.position;
+			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play();
 			yield return new WaitForSeconds(1f);
 			iTween.MoveTo(GameObject.Find("spegiti_raita"), iTween.Hash("x", -0.72946525, "y", -0.18034923, "islocal", true, "easetype", iTween.EaseType.linear, "time", 1f));
 			yield return new WaitForSeconds(0.9f);
-			hit.gameObject.transform.position = base.gameObject.transform.position;
+			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play();
 			// Both coroutines run in parallel; the success one starts 0.2 s later, so the counter
 			// is already incremented when it later checks for two orders.
@@ -80,7 +80,7 @@ public class Spegitti_tray : MonoBehaviour
 		yield return new WaitForSeconds(5f);
 		if (GameManager.Instance.deal_success_street_maker == 2)
 		{
-			complete.SetActive(value: true);
+			complete.SetActive(true);
 			GameManager.Instance.deal_success_street_maker = 0;
 		}
 	}
@@ -99,13 +99,13 @@ public class Spegitti_tray : MonoBehaviour
 			GameManager.Instance.istrue_street_maker = false;
 			// Stored character numbers are 1-based; a stored 0 or a number above the array length
 			// throws here.
-			_Characters[PlayerPrefs.GetInt("character1") - 1].SetActive(value: false);
-			_Characters[PlayerPrefs.GetInt("character2") - 1].SetActive(value: true);
+			_Characters[PlayerPrefs.GetInt("character1") - 1].SetActive(false);
+			_Characters[PlayerPrefs.GetInt("character2") - 1].SetActive(true);
 			Tradionional_character.item_num++;
 			GameObject.Find("character").GetComponent<Tradionional_character>().Generic_Method();
-			health1.SetActive(value: false);
-			health2.SetActive(value: true);
-			hand1.SetActive(value: true);
+			health1.SetActive(false);
+			health2.SetActive(true);
+			hand1.SetActive(true);
 			// Checks run after the swap, so they test the newly active second customer, and each
 			// branch moves that customer to its own spot.
 			if (_Characters[0].activeInHierarchy)

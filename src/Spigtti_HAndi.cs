@@ -42,11 +42,11 @@ public class Spigtti_HAndi : MonoBehaviour
 	{
 		if (other.name == "bol_onion")
 		{
-			hit.gameObject.transform.position = base.gameObject.transform.position;
+			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play();
-			hand1.SetActive(value: false);
+			hand1.SetActive(false);
 			// Removing the drag component stops the bowl being grabbed again while it pours.
-			Object.Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
+			Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
 			// World-space pour position above the pot; the rotate below tilts the bowl to -40
 			// degrees around z.
 			other.gameObject.transform.position = new Vector3(-0.376f, 0.497f, 0f);
@@ -56,7 +56,7 @@ public class Spigtti_HAndi : MonoBehaviour
 			GameObject.Find("onion_part").GetComponent<ParticleSystem>().Play();
 			yield return new WaitForSeconds(3f);
 			// The pot contents appear 3 s into the pour, and the stream stops 1 s later.
-			onion.SetActive(value: true);
+			onion.SetActive(true);
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("onion_part").GetComponent<ParticleSystem>().Stop();
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", 0f, "easetype", iTween.EaseType.linear, "time", 1f));
@@ -65,20 +65,20 @@ public class Spigtti_HAndi : MonoBehaviour
 			// Enabling the next bowl's collider is what unlocks the next step; bowls left disabled
 			// cannot trigger this pot.
 			GameObject.Find("bol_tomato").GetComponent<BoxCollider>().enabled = true;
-			hand1.SetActive(value: true);
+			hand1.SetActive(true);
 		}
 		else if (other.name == "bol_tomato")
 		{
-			hit.gameObject.transform.position = base.gameObject.transform.position;
+			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play();
-			hand1.SetActive(value: false);
-			Object.Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
+			hand1.SetActive(false);
+			Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
 			other.gameObject.transform.position = new Vector3(-0.376f, 0.497f, 0f);
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", -40f, "easetype", iTween.EaseType.linear, "time", 1f));
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("tomato_part").GetComponent<ParticleSystem>().Play();
 			yield return new WaitForSeconds(3f);
-			tomato.SetActive(value: true);
+			tomato.SetActive(true);
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("tomato_part").GetComponent<ParticleSystem>().Stop();
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", 0f, "easetype", iTween.EaseType.linear, "time", 1f));
@@ -87,20 +87,20 @@ public class Spigtti_HAndi : MonoBehaviour
 			// Capsicum's branch does not unlock the masala here; the shift of the shared and
 			// special groups below exposes the next ingredients.
 			GameObject.Find("bol_capsium").GetComponent<BoxCollider>().enabled = true;
-			hand1.SetActive(value: true);
+			hand1.SetActive(true);
 		}
 		else if (other.name == "bol_capsium")
 		{
-			hit.gameObject.transform.position = base.gameObject.transform.position;
+			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play();
-			hand1.SetActive(value: false);
-			Object.Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
+			hand1.SetActive(false);
+			Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
 			other.gameObject.transform.position = new Vector3(-0.376f, 0.497f, 0f);
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", -40f, "easetype", iTween.EaseType.linear, "time", 1f));
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("capsium_part").GetComponent<ParticleSystem>().Play();
 			yield return new WaitForSeconds(3f);
-			capsium.SetActive(value: true);
+			capsium.SetActive(true);
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("capsium_part").GetComponent<ParticleSystem>().Stop();
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", 0f, "easetype", iTween.EaseType.linear, "time", 1f));
@@ -112,20 +112,20 @@ public class Spigtti_HAndi : MonoBehaviour
 			iTween.MoveTo(GameObject.Find("common_spegti"), iTween.Hash("x", -4f, "easetype", iTween.EaseType.linear, "time", 2f));
 			yield return new WaitForSeconds(2f);
 			iTween.MoveTo(GameObject.Find("spegitti_special"), iTween.Hash("x", 0.01f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 1f));
-			hand1.SetActive(value: true);
+			hand1.SetActive(true);
 		}
 		else if (other.name == "spegtti_masala")
 		{
-			hit.gameObject.transform.position = base.gameObject.transform.position;
+			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play();
-			hand1.SetActive(value: false);
-			Object.Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
+			hand1.SetActive(false);
+			Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
 			other.gameObject.transform.position = new Vector3(-0.376f, 0.497f, 0f);
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", -40f, "easetype", iTween.EaseType.linear, "time", 1f));
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("spegti_masalapart").GetComponent<ParticleSystem>().Play();
 			yield return new WaitForSeconds(3f);
-			masala.SetActive(value: true);
+			masala.SetActive(true);
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("spegti_masalapart").GetComponent<ParticleSystem>().Stop();
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", 0f, "easetype", iTween.EaseType.linear, "time", 1f));
@@ -133,39 +133,39 @@ public class Spigtti_HAndi : MonoBehaviour
 			// back.
 			iTween.MoveTo(other.gameObject, iTween.Hash("x", -3.93f, "y", 0.2f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 2f));
 			GameObject.Find("spegtti_fish").GetComponent<BoxCollider>().enabled = true;
-			hand1.SetActive(value: true);
+			hand1.SetActive(true);
 		}
 		else if (other.name == "spegtti_fish")
 		{
-			hit.gameObject.transform.position = base.gameObject.transform.position;
+			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play();
-			hand1.SetActive(value: false);
-			Object.Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
+			hand1.SetActive(false);
+			Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
 			other.gameObject.transform.position = new Vector3(-0.376f, 0.497f, 0f);
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", -40f, "easetype", iTween.EaseType.linear, "time", 1f));
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("fish_part").GetComponent<ParticleSystem>().Play();
 			yield return new WaitForSeconds(3f);
-			fish_masala.SetActive(value: true);
+			fish_masala.SetActive(true);
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("fish_part").GetComponent<ParticleSystem>().Stop();
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", 0f, "easetype", iTween.EaseType.linear, "time", 1f));
 			iTween.MoveTo(other.gameObject, iTween.Hash("x", -4.6f, "y", -1.23f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 2f));
 			GameObject.Find("spegtti_nodels").GetComponent<BoxCollider>().enabled = true;
-			hand1.SetActive(value: true);
+			hand1.SetActive(true);
 		}
 		else if (other.name == "spegtti_nodels")
 		{
-			hit.gameObject.transform.position = base.gameObject.transform.position;
+			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play();
-			hand1.SetActive(value: false);
-			Object.Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
+			hand1.SetActive(false);
+			Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
 			other.gameObject.transform.position = new Vector3(-0.376f, 0.497f, 0f);
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", -40f, "easetype", iTween.EaseType.linear, "time", 1f));
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("nodels_part").GetComponent<ParticleSystem>().Play();
 			yield return new WaitForSeconds(3f);
-			nodels.SetActive(value: true);
+			nodels.SetActive(true);
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("nodels_part").GetComponent<ParticleSystem>().Stop();
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", 0f, "easetype", iTween.EaseType.linear, "time", 1f));
@@ -176,13 +176,13 @@ public class Spigtti_HAndi : MonoBehaviour
 			// After the 5 s cook, the separate layers are swapped for the single finished-dish
 			// object.
 			yield return new WaitForSeconds(5f);
-			masala.SetActive(value: false);
-			tomato.SetActive(value: false);
-			fish_masala.SetActive(value: false);
-			capsium.SetActive(value: false);
-			onion.SetActive(value: false);
-			nodels.SetActive(value: false);
-			nodels_done.SetActive(value: true);
+			masala.SetActive(false);
+			tomato.SetActive(false);
+			fish_masala.SetActive(false);
+			capsium.SetActive(false);
+			onion.SetActive(false);
+			nodels.SetActive(false);
+			nodels_done.SetActive(true);
 			iTween.MoveTo(GameObject.Find("handi-cap"), iTween.Hash("x", 6.15f, "y", -0.101f, "easetype", iTween.EaseType.linear, "islocal", true, "time", 2f));
 			GameObject.Find("Steam").GetComponent<ParticleSystem>().Play();
 			// Enables the pot's own drag target for the tray, matched by the same trailing-space
@@ -190,7 +190,7 @@ public class Spigtti_HAndi : MonoBehaviour
 			GameObject.Find("speghetti_handi ").GetComponent<BoxCollider>().enabled = true;
 			// Turning off this collider ends all further ingredient drops into the pot.
 			GetComponent<BoxCollider>().enabled = false;
-			hand2.SetActive(value: true);
+			hand2.SetActive(true);
 		}
 	}
 }

@@ -36,11 +36,11 @@ public class sushi_handi : MonoBehaviour
 	{
 		if (other.name == "bol_onion")
 		{
-			hit.gameObject.transform.position = base.gameObject.transform.position;
+			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play();
-			hand1.SetActive(value: false);
+			hand1.SetActive(false);
 			// Taking away the drag component keeps the bowl from being re-grabbed mid-pour.
-			Object.Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
+			Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
 			other.gameObject.transform.position = new Vector3(-0.376f, 0.497f, 0f);
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", -40f, "easetype", iTween.EaseType.linear, "time", 1f));
 			// The tilt lasts 1 s, so the particles wait for it before starting.
@@ -48,7 +48,7 @@ public class sushi_handi : MonoBehaviour
 			GameObject.Find("onion_part").GetComponent<ParticleSystem>().Play();
 			yield return new WaitForSeconds(3f);
 			// The layer appears 3 s into the pour; particles stop a second after.
-			onion.SetActive(value: true);
+			onion.SetActive(true);
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("onion_part").GetComponent<ParticleSystem>().Stop();
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", 0f, "easetype", iTween.EaseType.linear, "time", 1f));
@@ -57,40 +57,40 @@ public class sushi_handi : MonoBehaviour
 			// Only enabling the next bowl's collider allows the tomato to be dropped, enforcing
 			// the order.
 			GameObject.Find("bol_tomato").GetComponent<BoxCollider>().enabled = true;
-			hand1.SetActive(value: true);
+			hand1.SetActive(true);
 		}
 		else if (other.name == "bol_tomato")
 		{
-			hit.gameObject.transform.position = base.gameObject.transform.position;
+			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play();
-			hand1.SetActive(value: false);
-			Object.Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
+			hand1.SetActive(false);
+			Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
 			other.gameObject.transform.position = new Vector3(-0.376f, 0.497f, 0f);
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", -40f, "easetype", iTween.EaseType.linear, "time", 1f));
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("tomato_part").GetComponent<ParticleSystem>().Play();
 			yield return new WaitForSeconds(3f);
-			tomato.SetActive(value: true);
+			tomato.SetActive(true);
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("tomato_part").GetComponent<ParticleSystem>().Stop();
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", 0f, "easetype", iTween.EaseType.linear, "time", 1f));
 			yield return new WaitForSeconds(1f);
 			iTween.MoveTo(other.gameObject, iTween.Hash("x", -2.96f, "y", -0.05f, "easetype", iTween.EaseType.linear, "time", 2f));
 			GameObject.Find("bol_capsium").GetComponent<BoxCollider>().enabled = true;
-			hand1.SetActive(value: true);
+			hand1.SetActive(true);
 		}
 		else if (other.name == "bol_capsium")
 		{
-			hit.gameObject.transform.position = base.gameObject.transform.position;
+			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play();
-			hand1.SetActive(value: false);
-			Object.Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
+			hand1.SetActive(false);
+			Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
 			other.gameObject.transform.position = new Vector3(-0.376f, 0.497f, 0f);
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", -40f, "easetype", iTween.EaseType.linear, "time", 1f));
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("capsium_part").GetComponent<ParticleSystem>().Play();
 			yield return new WaitForSeconds(3f);
-			capsium.SetActive(value: true);
+			capsium.SetActive(true);
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("capsium_part").GetComponent<ParticleSystem>().Stop();
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", 0f, "easetype", iTween.EaseType.linear, "time", 1f));
@@ -102,20 +102,20 @@ public class sushi_handi : MonoBehaviour
 			iTween.MoveTo(GameObject.Find("common_sushi"), iTween.Hash("x", -4f, "easetype", iTween.EaseType.linear, "time", 2f));
 			yield return new WaitForSeconds(2f);
 			iTween.MoveTo(GameObject.Find("sushi_special"), iTween.Hash("x", 0.01f, "islocal", true, "easetype", iTween.EaseType.linear, "time", 1f));
-			hand1.SetActive(value: true);
+			hand1.SetActive(true);
 		}
 		else if (other.name == "sushi_rice")
 		{
-			hit.gameObject.transform.position = base.gameObject.transform.position;
+			hit.gameObject.transform.position = gameObject.transform.position;
 			hit.Play();
-			hand1.SetActive(value: false);
-			Object.Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
+			hand1.SetActive(false);
+			Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
 			other.gameObject.transform.position = new Vector3(-0.376f, 0.497f, 0f);
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", -40f, "easetype", iTween.EaseType.linear, "time", 1f));
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("sushi_risepart").GetComponent<ParticleSystem>().Play();
 			yield return new WaitForSeconds(3f);
-			rice.SetActive(value: true);
+			rice.SetActive(true);
 			yield return new WaitForSeconds(1f);
 			GameObject.Find("sushi_risepart").GetComponent<ParticleSystem>().Stop();
 			// The upright rotate and the return move run at once, with no wait between.
@@ -127,18 +127,18 @@ public class sushi_handi : MonoBehaviour
 			// After 5 s of cooking, the loose layers are hidden and the finished rice shown in
 			// their place.
 			yield return new WaitForSeconds(5f);
-			tomato.SetActive(value: false);
-			capsium.SetActive(value: false);
-			onion.SetActive(value: false);
-			rice.SetActive(value: false);
-			rice_done.SetActive(value: true);
+			tomato.SetActive(false);
+			capsium.SetActive(false);
+			onion.SetActive(false);
+			rice.SetActive(false);
+			rice_done.SetActive(true);
 			iTween.MoveTo(GameObject.Find("handi-cap"), iTween.Hash("x", 6.15f, "y", -0.101f, "easetype", iTween.EaseType.linear, "islocal", true, "time", 2f));
 			// This scene uses steam2, not the spaghetti pot's Steam object.
 			GameObject.Find("steam2").GetComponent<ParticleSystem>().Play();
 			GameObject.Find("sushi_final").GetComponent<BoxCollider>().enabled = true;
 			// Disabling this collider stops any later drop restarting a sequence.
 			GetComponent<BoxCollider>().enabled = false;
-			hand2.SetActive(value: true);
+			hand2.SetActive(true);
 		}
 	}
 }
