@@ -12,7 +12,7 @@ public class beefsandwich : MonoBehaviour
 	
 		// value is static and outlives scene reloads, so each load restarts the count from zero
 		// here.
-		beefsandwich.value = 0;
+		value = 0;
 
 	}
     public GameObject plate;
@@ -34,8 +34,8 @@ public class beefsandwich : MonoBehaviour
 
          GameObject.Find("Steam").GetComponent<ParticleSystem>().Stop();
 
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
             hand1.SetActive(false);
@@ -52,8 +52,8 @@ public class beefsandwich : MonoBehaviour
 
         else if (other.name == "beefsandwichcucam" )
         {
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
 
@@ -70,8 +70,8 @@ public class beefsandwich : MonoBehaviour
 
         else if (other.name == "beefsandwichtomato")
         {
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
 
@@ -86,8 +86,8 @@ public class beefsandwich : MonoBehaviour
 
         else if (other.name == "beefsandwichleaf")
         {
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
 
@@ -103,8 +103,8 @@ public class beefsandwich : MonoBehaviour
 
         else if (other.name == "beefsandwichchese")
         {
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
 
@@ -123,8 +123,8 @@ public class beefsandwich : MonoBehaviour
 
         else if (other.name == "beefsandwichketchup" )
         {
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
             // Tilts the bottle to -40 degrees on z over 1 s; it returns to 0 after the pour.

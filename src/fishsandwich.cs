@@ -11,7 +11,7 @@ public class fishsandwich : MonoBehaviour
 	{
 		// value is static, so without this it would carry a count from an earlier load of the
 		// scene.
-		fishsandwich.value = 0;
+		value = 0;
 
 	}
     public GameObject plate;
@@ -31,8 +31,8 @@ public class fishsandwich : MonoBehaviour
 
          GameObject.Find("Steam").GetComponent<ParticleSystem>().Stop();
 
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
             hand1.SetActive(false);
@@ -49,8 +49,8 @@ public class fishsandwich : MonoBehaviour
 
         else if (other.name == "sandwichfishsalid" )
         {
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
 
@@ -70,8 +70,8 @@ public class fishsandwich : MonoBehaviour
 
         else if (other.name == "sandvichfisholive")
         {
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
 
@@ -87,8 +87,8 @@ public class fishsandwich : MonoBehaviour
 
         else if (other.name == "sandwichfishketchup" )
         {
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
             iTween.RotateTo(other.gameObject, iTween.Hash("z", -40f, "time", 1f));

@@ -12,7 +12,7 @@ public class mainess_hotdogs : MonoBehaviour
 	
 		// value is static, so it would keep a count from an earlier load of this scene without
 		// this reset.
-		mainess_hotdogs.value = 0;
+		value = 0;
 
 	}
     public GameObject plate;
@@ -36,8 +36,8 @@ public class mainess_hotdogs : MonoBehaviour
 
          GameObject.Find("Steam").GetComponent<ParticleSystem>().Stop();
 
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
             hand1.SetActive(false);
@@ -56,8 +56,8 @@ public class mainess_hotdogs : MonoBehaviour
 
         else if (other.name == "sausagemainesshotdogs" )
         {
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
             iTween.RotateTo(other.gameObject, iTween.Hash("z", -40f, "time", 1f));

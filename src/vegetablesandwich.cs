@@ -10,7 +10,7 @@ public class vegetablesandwich : MonoBehaviour
 	private void Start()
 	{
 	
-		vegetablesandwich.value = 0;
+		value = 0;
 	}
     public GameObject plate;
     public GameObject hand1;
@@ -33,8 +33,8 @@ public class vegetablesandwich : MonoBehaviour
 
             GameObject.Find("Steam").GetComponent<ParticleSystem>().Stop();
 
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
             // hand1 gives way to hand2 once the base piece is down; hand2 stays until the count is
@@ -53,8 +53,8 @@ public class vegetablesandwich : MonoBehaviour
 
         else if (other.name == "vegetbalesandvichcucam")
         {
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
 
@@ -73,8 +73,8 @@ public class vegetablesandwich : MonoBehaviour
 
         else if (other.name == "vegetablesandvichtomato")
         {
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
 
@@ -89,8 +89,8 @@ public class vegetablesandwich : MonoBehaviour
 
         else if (other.name == "vegetablesandwicholive")
         {
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
 
@@ -106,8 +106,8 @@ public class vegetablesandwich : MonoBehaviour
 
         else if (other.name == "vegetablesandwichleaf")
         {
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
 
@@ -125,8 +125,8 @@ public class vegetablesandwich : MonoBehaviour
 
         else if (other.name == "vegetablesandwichonion")
         {
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
 
@@ -145,8 +145,8 @@ public class vegetablesandwich : MonoBehaviour
 
         else if (other.name == "vegetablesandwichketchup")
         {
-            this.hit.gameObject.transform.position = base.gameObject.transform.position;
-            this.hit.Play();
+            hit.gameObject.transform.position = gameObject.transform.position;
+            hit.Play();
 
             value++;
             // The bottle tilts to -40 degrees on z over 1 s and is rotated back to 0 after the 3 s
