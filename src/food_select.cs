@@ -17,9 +17,9 @@ public class food_select : MonoBehaviour
 
 		// Scene_vlue is static and outlives the previous scene load, so it is cleared each time
 		// this menu opens.
-		food_select.Scene_vlue = 0;
-		this.Unlock();
-		base.StartCoroutine(this.Wait_Callout(1f));
+		Scene_vlue = 0;
+		Unlock();
+		StartCoroutine(Wait_Callout(1f));
 	}
 
     public ParticleSystem hit;
@@ -47,7 +47,7 @@ public class food_select : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("fastfood") == 2)
         {
-            this.ic_lock.SetActive(false);
+            ic_lock.SetActive(false);
             ic_animate.SetActive(true);
             // The ice cream plate's BoxCollider is switched on only here, once it is unlocked.
             icCream_plate.GetComponent<BoxCollider>().enabled = true;
@@ -66,35 +66,10 @@ public class food_select : MonoBehaviour
     private IEnumerator Wait_Callout(float WaitTime)
 	{
 		yield return new WaitForSeconds(WaitTime);
-		iTween.MoveTo(this.callout, iTween.Hash(new object[]
-		{
-			"x",
-			-0.24f,
-			"y",
-			1.09,
-			"islocal",
-			true,
-			"easetype",
-            iTween.EaseType.easeOutBounce,
-			"time",
-			1f
-		}));
+		iTween.MoveTo(callout, iTween.Hash("x", -0.24f, "y", 1.09, "islocal", true, "easetype", iTween.EaseType.easeOutBounce, "time", 1f));
 		GameObject.Find("food_sound").GetComponent<AudioSource>().Play();
 		yield return new WaitForSeconds(1.5f);
-		iTween.MoveTo(this.callout, iTween.Hash(new object[]
-		{
-			"x",
-			10f,
-			"y",
-			1.09,
-			"islocal",
-			true,
-			"easetype",
-            iTween.EaseType.easeInBounce,
-			"time",
-			1f
-		}));
-		yield break;
+		iTween.MoveTo(callout, iTween.Hash("x", 10f, "y", 1.09, "islocal", true, "easetype", iTween.EaseType.easeInBounce, "time", 1f));
 	}
 
 	
@@ -107,314 +82,84 @@ public class food_select : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("fast", 1);
 		// Static, so the choice survives the scene change started in load_scene.
-		food_select.Scene_vlue = 1;
-		this.hit.gameObject.transform.position = this.fastfood_plate.transform.position;
-		this.hit.Play();
+		Scene_vlue = 1;
+		hit.gameObject.transform.position = fastfood_plate.transform.position;
+		hit.Play();
 		// The chosen plate scales to 3 and moves to local (-1.68, -0.5) while the others slide to
 		// x 9 or -9 in world space; every tween takes 1 s.
-		iTween.ScaleTo(this.fastfood_plate, iTween.Hash(new object[]
-		{
-			"x",
-			3f,
-			"y",
-			3f,
-			"time",
-			1f
-		}));
-		iTween.MoveTo(this.fastfood_plate, iTween.Hash(new object[]
-		{
-			"x",
-			-1.68f,
-			"y",
-			-0.5f,
-			"islocal",
-			true,
-			"time",
-			1f
-		}));
-		iTween.MoveTo(this.icCream_plate, iTween.Hash(new object[]
-		{
-			"x",
-			9f,
-			
-			"time",
-			1f
-		}));
-		iTween.MoveTo(this.pizza_plate, iTween.Hash(new object[]
-		{
-			"x",
-			9f,
-			
-			"time",
-			1f
-		}));
-		iTween.MoveTo(this.Traditional_plate, iTween.Hash(new object[]
-		{
-			"x",
-			-9f,
-			
-			"time",
-			1f
-		}));
-		iTween.MoveTo(this.barbQ_plate, iTween.Hash(new object[]
-		{
-			"x",
-			9f,
-			
-			"time",
-			1f
-		}));
+		iTween.ScaleTo(fastfood_plate, iTween.Hash("x", 3f, "y", 3f, "time", 1f));
+		iTween.MoveTo(fastfood_plate, iTween.Hash("x", -1.68f, "y", -0.5f, "islocal", true, "time", 1f));
+		iTween.MoveTo(icCream_plate, iTween.Hash("x", 9f, "time", 1f));
+		iTween.MoveTo(pizza_plate, iTween.Hash("x", 9f, "time", 1f));
+		iTween.MoveTo(Traditional_plate, iTween.Hash("x", -9f, "time", 1f));
+		iTween.MoveTo(barbQ_plate, iTween.Hash("x", 9f, "time", 1f));
 		// 1.7 s is longer than the 1 s tweens, so the plates finish moving before the scene
 		// changes.
-		base.StartCoroutine(this.load_scene(1.7f));
+		StartCoroutine(load_scene(1.7f));
 	}
 
 	
 	public void iceCream_fun()
 	{
 		PlayerPrefs.SetInt("iccream", 1);
-		food_select.Scene_vlue = 2;
-		this.hit.gameObject.transform.position = this.icCream_plate.transform.position;
-		this.hit.Play();
-		iTween.ScaleTo(this.icCream_plate, iTween.Hash(new object[]
-		{
-			"x",
-			3f,
-			"y",
-			3f,
-			"time",
-			1f
-		}));
-		iTween.MoveTo(this.icCream_plate, iTween.Hash(new object[]
-		{
-			"x",
-			-1.68f,
-			"y",
-			-0.5f,
-			"islocal",
-			true,
-			"time",
-			1f
-		}));
-		iTween.MoveTo(this.fastfood_plate, iTween.Hash(new object[]
-		{
-			"x",
-			-9f,
-			
-			"time",
-			1f
-		}));
-		iTween.MoveTo(this.pizza_plate, iTween.Hash(new object[]
-		{
-			"x",
-			9f,
-			
-			"time",
-			1f
-		}));
-		iTween.MoveTo(this.Traditional_plate, iTween.Hash(new object[]
-		{
-			"x",
-			-9f,
-			
-			"time",
-			1f
-		}));
-		iTween.MoveTo(this.barbQ_plate, iTween.Hash(new object[]
-		{
-			"x",
-			9f,
-			
-			"time",
-			1f
-		}));
-		base.StartCoroutine(this.load_scene(1.7f));
+		Scene_vlue = 2;
+		hit.gameObject.transform.position = icCream_plate.transform.position;
+		hit.Play();
+		iTween.ScaleTo(icCream_plate, iTween.Hash("x", 3f, "y", 3f, "time", 1f));
+		iTween.MoveTo(icCream_plate, iTween.Hash("x", -1.68f, "y", -0.5f, "islocal", true, "time", 1f));
+		iTween.MoveTo(fastfood_plate, iTween.Hash("x", -9f, "time", 1f));
+		iTween.MoveTo(pizza_plate, iTween.Hash("x", 9f, "time", 1f));
+		iTween.MoveTo(Traditional_plate, iTween.Hash("x", -9f, "time", 1f));
+		iTween.MoveTo(barbQ_plate, iTween.Hash("x", 9f, "time", 1f));
+		StartCoroutine(load_scene(1.7f));
 	}
 
 
     public void pizza_fun()
     {
         
-        food_select.Scene_vlue = 3;
-        this.hit.gameObject.transform.position = this.pizza_plate.transform.position;
-        this.hit.Play();
-        iTween.ScaleTo(this.pizza_plate, iTween.Hash(new object[]
-        {
-            "x",
-            3f,
-            "y",
-            3f,
-            "time",
-            1f
-        }));
-        iTween.MoveTo(this.pizza_plate, iTween.Hash(new object[]
-        {
-            "x",
-            -1.68f,
-            "y",
-            -0.5f,
-            "islocal",
-            true,
-            "time",
-            1f
-        }));
-        iTween.MoveTo(this.fastfood_plate, iTween.Hash(new object[]
-        {
-            "x",
-            -9f,
-            
-            "time",
-            1f
-        }));
-        iTween.MoveTo(this.icCream_plate, iTween.Hash(new object[]
-        {
-            "x",
-            -9f,
-            
-            "time",
-            1f
-        }));
-        iTween.MoveTo(this.Traditional_plate, iTween.Hash(new object[]
-        {
-            "x",
-            -9f,
-            
-            "time",
-            1f
-        }));
-        iTween.MoveTo(this.barbQ_plate, iTween.Hash(new object[]
-        {
-            "x",
-            9f,
-            
-            "time",
-            1f
-        }));
-        base.StartCoroutine(this.load_scene(1.7f));
+        Scene_vlue = 3;
+        hit.gameObject.transform.position = pizza_plate.transform.position;
+        hit.Play();
+        iTween.ScaleTo(pizza_plate, iTween.Hash("x", 3f, "y", 3f, "time", 1f));
+        iTween.MoveTo(pizza_plate, iTween.Hash("x", -1.68f, "y", -0.5f, "islocal", true, "time", 1f));
+        iTween.MoveTo(fastfood_plate, iTween.Hash("x", -9f, "time", 1f));
+        iTween.MoveTo(icCream_plate, iTween.Hash("x", -9f, "time", 1f));
+        iTween.MoveTo(Traditional_plate, iTween.Hash("x", -9f, "time", 1f));
+        iTween.MoveTo(barbQ_plate, iTween.Hash("x", 9f, "time", 1f));
+        StartCoroutine(load_scene(1.7f));
     }
 
 
     public void Traditional_Fun()
     {
 
-        food_select.Scene_vlue = 4;
-        this.hit.gameObject.transform.position = this.Traditional_plate.transform.position;
-        this.hit.Play();
-        iTween.ScaleTo(this.Traditional_plate, iTween.Hash(new object[]
-        {
-            "x",
-            3f,
-            "y",
-            3f,
-            "time",
-            1f
-        }));
-        iTween.MoveTo(this.Traditional_plate, iTween.Hash(new object[]
-        {
-            "x",
-            -1.68f,
-            "y",
-            -0.5f,
-            "islocal",
-            true,
-            "time",
-            1f
-        }));
-        iTween.MoveTo(this.fastfood_plate, iTween.Hash(new object[]
-        {
-            "x",
-            -9f,
-            
-            "time",
-            1f
-        }));
-        iTween.MoveTo(this.pizza_plate, iTween.Hash(new object[]
-        {
-            "x",
-            9f,
-            
-            "time",
-            1f
-        }));
-        iTween.MoveTo(this.icCream_plate, iTween.Hash(new object[]
-        {
-            "x",
-            -9f,
-            
-            "time",
-            1f
-        }));
-        iTween.MoveTo(this.barbQ_plate, iTween.Hash(new object[]
-        {
-            "x",
-            9f,
-            
-            "time",
-            1f
-        }));
-        base.StartCoroutine(this.load_scene(1.7f));
+        Scene_vlue = 4;
+        hit.gameObject.transform.position = Traditional_plate.transform.position;
+        hit.Play();
+        iTween.ScaleTo(Traditional_plate, iTween.Hash("x", 3f, "y", 3f, "time", 1f));
+        iTween.MoveTo(Traditional_plate, iTween.Hash("x", -1.68f, "y", -0.5f, "islocal", true, "time", 1f));
+        iTween.MoveTo(fastfood_plate, iTween.Hash("x", -9f, "time", 1f));
+        iTween.MoveTo(pizza_plate, iTween.Hash("x", 9f, "time", 1f));
+        iTween.MoveTo(icCream_plate, iTween.Hash("x", -9f, "time", 1f));
+        iTween.MoveTo(barbQ_plate, iTween.Hash("x", 9f, "time", 1f));
+        StartCoroutine(load_scene(1.7f));
     }
 
 
     public void barB_fun()
     {
 
-        food_select.Scene_vlue = 5;
-        this.hit.gameObject.transform.position = this.barbQ_plate.transform.position;
-        this.hit.Play();
-        iTween.ScaleTo(this.barbQ_plate, iTween.Hash(new object[]
-        {
-            "x",
-            3f,
-            "y",
-            3f,
-            "time",
-            1f
-        }));
-        iTween.MoveTo(this.barbQ_plate, iTween.Hash(new object[]
-        {
-            "x",
-            -1.68f,
-            "y",
-            -0.5f,
-            "islocal",
-            true,
-            "time",
-            1f
-        }));
-        iTween.MoveTo(this.fastfood_plate, iTween.Hash(new object[]
-        {
-            "x",
-            -9f,
-            
-            "time",
-            1f
-        }));
-        iTween.MoveTo(this.pizza_plate, iTween.Hash(new object[]
-        {
-            "x",
-            9f,
-            
-            "time",
-            1f
-        }));
-        iTween.MoveTo(this.Traditional_plate, iTween.Hash(new object[]
-        {
-            "x",
-            -9f,
-            
-            "time",
-            1f
-        }));
-        iTween.MoveTo(this.icCream_plate, iTween.Hash(new object[]
-        {
-            "x",
-            9f,
-           
-            "time",
-            1f
-        }));
-        base.StartCoroutine(this.load_scene(1.7f));
+        Scene_vlue = 5;
+        hit.gameObject.transform.position = barbQ_plate.transform.position;
+        hit.Play();
+        iTween.ScaleTo(barbQ_plate, iTween.Hash("x", 3f, "y", 3f, "time", 1f));
+        iTween.MoveTo(barbQ_plate, iTween.Hash("x", -1.68f, "y", -0.5f, "islocal", true, "time", 1f));
+        iTween.MoveTo(fastfood_plate, iTween.Hash("x", -9f, "time", 1f));
+        iTween.MoveTo(pizza_plate, iTween.Hash("x", 9f, "time", 1f));
+        iTween.MoveTo(Traditional_plate, iTween.Hash("x", -9f, "time", 1f));
+        iTween.MoveTo(icCream_plate, iTween.Hash("x", 9f, "time", 1f));
+        StartCoroutine(load_scene(1.7f));
     }
 	private IEnumerator load_scene(float WaitTime)
 	{
@@ -423,7 +168,6 @@ public class food_select : MonoBehaviour
 		// only by Scene_vlue.
 		LoadingScene.SceneNumber = 9;
 		Application.LoadLevel("LoadingScene");
-		yield break;
 	}
 
 	
