@@ -28,7 +28,7 @@ public class Deliver_fastfood : MonoBehaviour
             Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
             // Started before the wait below, so the customer handover runs alongside the food
             // sliding off.
-            base.StartCoroutine(wait_charc(2f));
+            StartCoroutine(wait_charc(2f));
             // Checks character1 only; once it has been hidden, the second delivery skips moving
             // the food away.
             if (_Characters[PlayerPrefs.GetInt("character1") - 1].activeInHierarchy  )

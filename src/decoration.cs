@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -89,7 +90,7 @@ public class decoration : MonoBehaviour
 		GameObject.Find("b_click").GetComponent<AudioSource>().Play();
 		// iTween calls dragcone on this object when the move ends, so the cone is draggable only
 		// after it is in place.
-		iTween.MoveTo(GameObject.Find("cone"), iTween.Hash("x", 2.36f, "y", -0.96f, "time", 1f, "oncomplete", "dragcone", "OnCompleteTarget", base.gameObject));
+		iTween.MoveTo(GameObject.Find("cone"), iTween.Hash("x", 2.36f, "y", -0.96f, "time", 1f, "oncomplete", "dragcone", "OnCompleteTarget", gameObject));
 		iTween.MoveTo(GameObject.Find("indicator"), iTween.Hash("x", 2.88f, "y", 0.31f, "time", 1f));
 		iTween.ScaleTo(GameObject.Find("cr_button"), iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 1f));
 		GameObject.Find("cr_button").GetComponent<tk2dButton>().enabled = false;
@@ -98,7 +99,7 @@ public class decoration : MonoBehaviour
 	/// <summary>
 	/// The short wait lets the move finish before the drag component is attached.
 	/// </summary>
-	private System.Collections.IEnumerator dragcone()
+	private IEnumerator dragcone()
 	{
 		yield return new WaitForSeconds(0.2f);
 		GameObject.Find("cone").AddComponent<Drag1_fast_food>();
@@ -108,13 +109,13 @@ public class decoration : MonoBehaviour
 	{
 		GameObject.Find("b_click").GetComponent<AudioSource>().Play();
 		// Same as creambutn, but for cone1, which gets its drag component through dragcone1.
-		iTween.MoveTo(GameObject.Find("cone1"), iTween.Hash("x", 2.36f, "y", -0.96f, "time", 1f, "oncomplete", "dragcone1", "OnCompleteTarget", base.gameObject));
+		iTween.MoveTo(GameObject.Find("cone1"), iTween.Hash("x", 2.36f, "y", -0.96f, "time", 1f, "oncomplete", "dragcone1", "OnCompleteTarget", gameObject));
 		iTween.MoveTo(GameObject.Find("indicator"), iTween.Hash("x", 2.88f, "y", 0.31f, "time", 1f));
 		iTween.ScaleTo(GameObject.Find("b_choclate"), iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 1f));
 		GameObject.Find("b_choclate").GetComponent<tk2dButton>().enabled = false;
 	}
 
-	private System.Collections.IEnumerator dragcone1()
+	private IEnumerator dragcone1()
 	{
 		yield return new WaitForSeconds(0.2f);
 		GameObject.Find("cone1").AddComponent<Drag1_fast_food>();

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 public class doughscript_fast_food : MonoBehaviour
@@ -10,7 +11,7 @@ public class doughscript_fast_food : MonoBehaviour
 	{
 		// The flag is cleared on entry so a value saved earlier does not skip the scene at once.
 		PlayerPrefs.SetInt("load", 0);
-		iTween.MoveTo(GameObject.Find("mball"), iTween.Hash("x", -2.31f, "y", -1.97f, "time", 1f, "oncomplete", "moverolling", "OnCompleteTarget", base.gameObject));
+		iTween.MoveTo(GameObject.Find("mball"), iTween.Hash("x", -2.31f, "y", -1.97f, "time", 1f, "oncomplete", "moverolling", "OnCompleteTarget", gameObject));
 		// The rolling pin cannot be clicked until it has moved in and has its drag component.
 		GameObject.Find("rolling").GetComponent<BoxCollider>().enabled = false;
 		iTween.ScaleTo(GameObject.Find("dough"), iTween.Hash("scale", new Vector3(0f, 0f, 1f), "time", 1f));
@@ -28,13 +29,13 @@ public class doughscript_fast_food : MonoBehaviour
 		}
 	}
 
-	private System.Collections.IEnumerator moverolling()
+	private IEnumerator moverolling()
 	{
 		yield return new WaitForSeconds(0.4f);
-		iTween.MoveTo(GameObject.Find("rolling"), iTween.Hash("x", -2.31f, "y", -1.97f, "time", 1f, "oncomplete", "dragrolling", "OnCompleteTarget", base.gameObject));
+		iTween.MoveTo(GameObject.Find("rolling"), iTween.Hash("x", -2.31f, "y", -1.97f, "time", 1f, "oncomplete", "dragrolling", "OnCompleteTarget", gameObject));
 	}
 
-	private System.Collections.IEnumerator dragrolling()
+	private IEnumerator dragrolling()
 	{
 		yield return new WaitForSeconds(0.2f);
 		GameObject.Find("rolling").AddComponent<Drag_fast_food>();
@@ -46,7 +47,7 @@ public class doughscript_fast_food : MonoBehaviour
 		StartCoroutine("doughwork");
 	}
 
-	private System.Collections.IEnumerator doughwork()
+	private IEnumerator doughwork()
 	{
 		// The player gets 9 seconds of rolling, counted from doughcall, before the drag component
 		// is removed.
@@ -66,7 +67,7 @@ public class doughscript_fast_food : MonoBehaviour
 	public void nextbutton()
 	{
 		// Turns on this object's second child, which must exist, before leaving the scene.
-		base.gameObject.transform.GetChild(1).gameObject.SetActive(true);
+		gameObject.transform.GetChild(1).gameObject.SetActive(true);
 		GameObject.Find("c_next").GetComponent<AudioSource>().Play();
 		LoadingScene.SceneNumber = 34;
 		Application.LoadLevel("LoadingScene");
