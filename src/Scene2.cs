@@ -102,34 +102,34 @@ public class Scene2 : MonoBehaviour
 			// Each tween starts the next from OnComplete, so the steps run strictly in order: move
 			// in, tilt to 130 degrees, pour for about 2 seconds, tilt back, move out, then the
 			// pepper does the same. The whole chain takes roughly 12.4 seconds.
-			GameObject.Find("Salt-botel").transform.DOMoveX(1.65f, 1f, false).OnComplete(delegate
+			GameObject.Find("Salt-botel").transform.DOMoveX(1.65f, 1f).OnComplete(() =>
 			{
-				GameObject.Find("Salt-botel").transform.DORotate(new Vector3(0f, 0f, 130f), 1f, RotateMode.Fast).OnComplete(delegate
+				GameObject.Find("Salt-botel").transform.DORotate(new Vector3(0f, 0f, 130f), 1f, RotateMode.Fast).OnComplete(() =>
 				{
 					GameObject.Find("salt and pepper").GetComponent<AudioSource>().Play();
-					GameObject.Find("salt-animation").transform.DOScaleY(1f, 0.1f).OnComplete(delegate
+					GameObject.Find("salt-animation").transform.DOScaleY(1f, 0.1f).OnComplete(() =>
 					{
-						GameObject.Find("salt-animation").transform.DOScaleY(0f, 0.1f).SetDelay(2f).OnComplete(delegate
+						GameObject.Find("salt-animation").transform.DOScaleY(0f, 0.1f).SetDelay(2f).OnComplete(() =>
 						{
-							GameObject.Find("Salt-botel").transform.DORotate(new Vector3(0f, 0f, 0f), 1f, RotateMode.Fast).OnComplete(delegate
+							GameObject.Find("Salt-botel").transform.DORotate(new Vector3(0f, 0f, 0f), 1f, RotateMode.Fast).OnComplete(() =>
 							{
 								GameObject.Find("Gud").GetComponent<ParticleSystem>().Play();
 								GameObject.Find("sparkleSound").GetComponent<AudioSource>().Play();
 
-								GameObject.Find("Salt-botel").transform.DOMoveX(-5.8f, 1f, false).OnComplete(delegate
+								GameObject.Find("Salt-botel").transform.DOMoveX(-5.8f, 1f).OnComplete(() =>
 								{
-									GameObject.Find("black-paper-botle").transform.DOMoveX(1.04f, 1f, false).OnComplete(delegate
+									GameObject.Find("black-paper-botle").transform.DOMoveX(1.04f, 1f).OnComplete(() =>
 									{
-										GameObject.Find("black-paper-botle").transform.DORotate(new Vector3(0f, 0f, 130f), 1f, RotateMode.Fast).OnComplete(delegate
+										GameObject.Find("black-paper-botle").transform.DORotate(new Vector3(0f, 0f, 130f), 1f, RotateMode.Fast).OnComplete(() =>
 										{
 											GameObject.Find("salt and pepper").GetComponent<AudioSource>().Play();
-											GameObject.Find("black-paper-animation").transform.DOScaleY(1f, 0.1f).OnComplete(delegate
+											GameObject.Find("black-paper-animation").transform.DOScaleY(1f, 0.1f).OnComplete(() =>
 											{
-												GameObject.Find("black-paper-animation").transform.DOScaleY(0f, 0.1f).SetDelay(2f).OnComplete(delegate
+												GameObject.Find("black-paper-animation").transform.DOScaleY(0f, 0.1f).SetDelay(2f).OnComplete(() =>
 												{
-													GameObject.Find("black-paper-botle").transform.DORotate(new Vector3(0f, 0f, 0f), 1f, RotateMode.Fast).OnComplete(delegate
+													GameObject.Find("black-paper-botle").transform.DORotate(new Vector3(0f, 0f, 0f), 1f, RotateMode.Fast).OnComplete(() =>
 													{
-														GameObject.Find("black-paper-botle").transform.DOMoveX(-5.8f, 1f, false).OnComplete(delegate
+														GameObject.Find("black-paper-botle").transform.DOMoveX(-5.8f, 1f).OnComplete(() =>
 														{
 															GameObject.Find("Gud").GetComponent<ParticleSystem>().Play();
 															GameObject.Find("sparkleSound").GetComponent<AudioSource>().Play();
@@ -235,9 +235,9 @@ public class Scene2 : MonoBehaviour
 		{
 			for (int i = 0; i < listOfVegetableOpetions.Count; i++)
 			{
-				GameObject selectedFruit = listOfVegetableOpetions[i];
+				GameObject selectedVegetable = listOfVegetableOpetions[i];
 				Debug.Log("before condition");
-				if (selectedFruit.GetComponent<SpriteRenderer>().bounds.Contains(mouseWorld) && vegetableGrid.activeSelf)
+				if (selectedVegetable.GetComponent<SpriteRenderer>().bounds.Contains(mouseWorld) && vegetableGrid.activeSelf)
 				{
 					Debug.Log("entered in condition");
 					GameObject.Find("clickSound").GetComponent<AudioSource>().Play();

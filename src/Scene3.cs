@@ -42,13 +42,12 @@ public class Scene3 : MonoBehaviour
         GameObject.Find("FireMobile").GetComponent<ParticleSystem>().Stop();
         for(int i=0; i<listOfOvenFrames.Count; i++)
         {
-            var thisFrame = listOfOvenFrames[i];
 			// The loop body always animates listOfOvenFrames[0], so every pass tweens the same
 			// first frame; the frame is snapped off to the left in 0.1s, then slid in over 1s
 			// before the hand hint shows.
-			ShortcutExtensions.DOMove(listOfOvenFrames[0].transform, new Vector3(-8.32f, 0.03f, 0f), 0.1f).OnComplete(() =>
+			listOfOvenFrames[0].transform.DOMove(new Vector3(-8.32f, 0.03f, 0f), 0.1f).OnComplete(() =>
 			{
-				ShortcutExtensions.DOMove(listOfOvenFrames[0].transform, new Vector3(-0.4f, 0.03f, 0f), 1f).OnComplete(() =>
+				listOfOvenFrames[0].transform.DOMove(new Vector3(-0.4f, 0.03f, 0f), 1f).OnComplete(() =>
 				{
 					handIndication.GetComponent<SpriteRenderer>().enabled = true;
 				});
@@ -254,9 +253,9 @@ public class Scene3 : MonoBehaviour
                 {
                     // The 0.5s delay lets the placed feedback play; flags are cleared only once
                     // the next frame has arrived, so nothing can be picked meanwhile.
-                    ShortcutExtensions.DOMove(listOfOvenFrames[0].transform, new Vector3(-8.32f, 0.03f, 0f), 0.1f).SetDelay(0.5f).OnComplete(() =>
+                    listOfOvenFrames[0].transform.DOMove(new Vector3(-8.32f, 0.03f, 0f), 0.1f).SetDelay(0.5f).OnComplete(() =>
                     {
-                        ShortcutExtensions.DOMove(listOfOvenFrames[0].transform, new Vector3(-0.4f, 0.03f, 0f), 1f).OnComplete(() =>
+                        listOfOvenFrames[0].transform.DOMove(new Vector3(-0.4f, 0.03f, 0f), 1f).OnComplete(() =>
                         {
                             handIndication.GetComponent<SpriteRenderer>().enabled = true;
                             
