@@ -52,7 +52,7 @@ public class doughscript_fast_food : MonoBehaviour
 		// The player gets 9 seconds of rolling, counted from doughcall, before the drag component
 		// is removed.
 		yield return new WaitForSeconds(9f);
-		Object.Destroy(GameObject.Find("rolling").GetComponent<Drag_fast_food>());
+		Destroy(GameObject.Find("rolling").GetComponent<Drag_fast_food>());
 		GameObject.Find("s_pizza").GetComponent<AudioSource>().Stop();
 		// The dough grows from the zero scale set in Start to full size.
 		iTween.ScaleTo(GameObject.Find("dough"), iTween.Hash("scale", new Vector3(1f, 1f, 1f), "time", 1f));
