@@ -56,23 +56,23 @@ public class Main_iceCream : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// a is 1-based: button 1 maps to cone_type[0] and cone_value 0, so a of 0 or above the array
-	/// length throws.
+	/// coneNumber is 1-based: button 1 maps to cone_type[0] and cone_value 0, so 0 or a number
+	/// above the array length throws.
 	/// </summary>
-	public void Cone_Function(int a)
+	public void Cone_Function(int coneNumber)
 	{
 		hand.SetActive (true);
 		// Only one cone exists at a time; the previous one is removed before the new one is
 		// spawned.
 		Destroy (GameObject.FindWithTag ("cone"));
 	
-		hit.gameObject.transform.position = cone_btn [a - 1].transform.position;
+		hit.gameObject.transform.position = cone_btn [coneNumber - 1].transform.position;
 		hit.Play ();
 		hit1.Play ();
 
 		// The new cone is put on the cone spot; the prefab itself is left where it is.
-		Instantiate (cone_type [a - 1]).transform.position = new Vector3 (-0.33f, -2.46f, 0.03065785f);
-		cone_value = a - 1;
+		Instantiate (cone_type [coneNumber - 1]).transform.position = new Vector3 (-0.33f, -2.46f, 0.03065785f);
+		cone_value = coneNumber - 1;
 
 		my_fun ();
 	}

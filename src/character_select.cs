@@ -59,27 +59,28 @@ public class character_select : MonoBehaviour
         iTween.Stop(cam);
     }
     /// <summary>
-    /// a is 1-based and indexes character[a-1]; 0 or a value above the array length throws.
+    /// characterNumber is 1-based and indexes character[characterNumber-1]; 0 or a value above the
+    /// array length throws.
     /// </summary>
-    public void charct_fun(int a)
+    public void charct_fun(int characterNumber)
     {
         if (_CharacterCount == 1)
         {
-            PlayerPrefs.SetInt("character1", a);
+            PlayerPrefs.SetInt("character1", characterNumber);
             // Each pick increments, so taps after the second pick do nothing.
             _CharacterCount++;
-            character[a-1].GetComponent<Animator>().enabled = false;
-            character[a-1].transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
+            character[characterNumber-1].GetComponent<Animator>().enabled = false;
+            character[characterNumber-1].transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
             // Turning off the collider stops the same character from being picked twice.
-            character[a-1].GetComponent<BoxCollider>().enabled = false;
+            character[characterNumber-1].GetComponent<BoxCollider>().enabled = false;
         }
         else if (_CharacterCount == 2)
         {
-            PlayerPrefs.SetInt("character2", a);
+            PlayerPrefs.SetInt("character2", characterNumber);
             _CharacterCount++;
-            character[a-1].GetComponent<Animator>().enabled = false;
-            character[a-1].transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
-            character[a-1].GetComponent<BoxCollider>().enabled = false;
+            character[characterNumber-1].GetComponent<Animator>().enabled = false;
+            character[characterNumber-1].transform.localScale = new Vector3(1.1f, 1.1f, 1.1f);
+            character[characterNumber-1].GetComponent<BoxCollider>().enabled = false;
             // Short delay before the next scene so the scaled-up second pick stays visible.
             StartCoroutine(wait_long(1f));
         }
