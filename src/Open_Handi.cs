@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Pot trigger that runs the rice dish as a chain: each bowl poured in enables the collider of the
-/// next bowl, so the order is onion, tomato, capsium, rice, chicken_masalrice.
+/// Pot trigger that runs the rice dish as a chain: onion, tomato, capsium, rice, chicken_masalrice.
+/// Onion, tomato and rice each enable the collider of the next bowl.
 /// </summary>
 public class Open_Handi : MonoBehaviour
 {

@@ -173,7 +173,7 @@ public class Scene4 : MonoBehaviour {
 			}
 		}
 		// While the circle is held it spins at 100 instead of 150; onTouchEnded restores the
-		// slower spin of the button itself.
+		// faster spin of the button itself.
 		if (btnCircle.GetComponent<SpriteRenderer> ().bounds.Contains (mousePos)&&btnCircle.GetComponent<SpriteRenderer>().enabled==true) {
 			isCircleBtnSelected = true;
 			GameObject.Find ("clickSound").GetComponent<AudioSource> ().Play ();

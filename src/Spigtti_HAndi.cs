@@ -84,8 +84,6 @@ public class Spigtti_HAndi : MonoBehaviour
 			iTween.RotateTo(other.gameObject, iTween.Hash("z", 0f, "easetype", iTween.EaseType.linear, "time", 1f));
 			yield return new WaitForSeconds(1f);
 			iTween.MoveTo(other.gameObject, iTween.Hash("x", -2.96f, "y", -0.05f, "easetype", iTween.EaseType.linear, "time", 2f));
-			// Capsicum's branch does not unlock the masala here; the shift of the shared and
-			// special groups below exposes the next ingredients.
 			GameObject.Find("bol_capsium").GetComponent<BoxCollider>().enabled = true;
 			hand1.SetActive(true);
 		}
@@ -107,6 +105,8 @@ public class Spigtti_HAndi : MonoBehaviour
 			yield return new WaitForSeconds(1f);
 			iTween.MoveTo(other.gameObject, iTween.Hash("x", -3.33f, "y", -0.76f, "easetype", iTween.EaseType.linear, "time", 2f));
 			yield return new WaitForSeconds(2f);
+			// Capsicum's branch does not unlock the masala here; the shift of the shared and
+			// special groups below exposes the next ingredients.
 			// Slides the shared ingredient group off to x = -4 so the spaghetti-specific ones can
 			// slide in.
 			iTween.MoveTo(GameObject.Find("common_spegti"), iTween.Hash("x", -4f, "easetype", iTween.EaseType.linear, "time", 2f));

@@ -39,13 +39,13 @@ public class Sushi_Tray : MonoBehaviour
         if (other.gameObject.name == "sushi_final")
         {
 
-            // The drag component is destroyed so the roll can no longer be moved once it has
-            // landed.
             GameObject.Find("steam2").GetComponent<ParticleSystem>().Stop();
             hit.gameObject.transform.position = gameObject.transform.position;
             hit.Play();
             hand2.SetActive(false);
             GameObject.Find("sushi_final").GetComponent<SpriteRenderer>().sortingOrder = 50;
+            // The drag component is destroyed so the roll can no longer be moved once it has
+            // landed.
             Destroy(GameObject.Find("sushi_final").GetComponent<Drag_Street_food_maker>());
             other.gameObject.transform.localPosition = new Vector3(2.26f, -0.63f, 0.090478f);
             // Each ingredient waits 1s, tweens for 1s and gets the hit effect 0.9s later, just

@@ -14,8 +14,9 @@ public class Tradionional_character : MonoBehaviour
     public GameObject[] hand;
     public GameObject[] clip;
     /// <summary>
-    /// The static value is shared by every instance and survives scene loads. Start and Sushi_Tray
-    /// both increment it before calling Generic_Method.
+    /// The static value is shared by every instance and survives scene loads. Start and the serving
+    /// scripts (Tray, Spegitti_tray, Sushi_Tray, indian_thal) increment it before calling
+    /// Generic_Method.
     /// </summary>
     public static int item_num = 0;
 

@@ -13,13 +13,11 @@ public class cakemixture_fast_food : MonoBehaviour {
 		// The sprites below start fully transparent. Each one is faded in by Update while its step
 		// flag is set.
 		PlayerPrefs.SetInt ("load",0);
-		// Both load paths send scene number 32 through LoadingScene, so a change to the next scene
-		// has to be made here and in nextbutton together.
 		iTween.MoveTo (GameObject.Find ("sbowl"), iTween.Hash ("x", -3.96f, "y", -1.53f, "time", 1f, "oncomplete", "movespoon", "OnCompleteTarget", gameObject));
 		GameObject.Find ("sparticle").GetComponent<MeshRenderer> ().enabled = false;
 
-		// All step flags start cleared, so none of the blocks in Update run until their own
-		// coroutine sets them.
+		// The step flags that Update reads start cleared, so none of its blocks run until their own
+		// step sets them.
 		GameManager.Instance.sp3_fast_food = true;
 		GameManager.Instance.sp4_fast_food = false;
 		GameManager.Instance.s_work_fast_food = false;
@@ -65,6 +63,8 @@ public class cakemixture_fast_food : MonoBehaviour {
 		// left in PlayerPrefs from an earlier run does not skip this step.
 		if (PlayerPrefs.GetInt ("load") == 1) {
 			PlayerPrefs.SetInt ("load", 0);
+			// Both load paths send scene number 32 through LoadingScene, so a change to the next scene
+			// has to be made here and in nextbutton together.
 			LoadingScene.SceneNumber = 32;
 			Application.LoadLevel ("LoadingScene");
 		}
@@ -313,7 +313,7 @@ public class cakemixture_fast_food : MonoBehaviour {
 
 	IEnumerator milkwork(){
 		GameObject.Find ("s_lid").GetComponent<AudioSource> ().Play ();
-		// The lid is moved off-screen at the same moment the carton starts to tilt.
+		// The lid starts moving off-screen 0.2 s before the carton starts to tilt.
 		iTween.MoveTo (GameObject.Find ("lid"), iTween.Hash ("x",-8.0f,"time",1f));
 
 		yield return new WaitForSeconds (0.2f);

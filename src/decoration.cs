@@ -48,7 +48,7 @@ public class decoration : MonoBehaviour
 			// This restarts a looping scale tween on every frame while pouring.
 			iTween.ScaleTo(GameObject.Find("csplash"), iTween.Hash("scale", new Vector3(1.2f, 1.2f, 1f), "time", 1f, "looptype", iTween.LoopType.pingPong));
 			GameObject.Find("cream").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, GameObject.Find("cream").GetComponent<tk2dSprite>().color.a + 0.005f);
-			// The test is strictly above 1, so it passes on the frame after alpha first exceeds 1;
+			// The test is strictly above 1, so it passes on the frame the alpha first goes past 1;
 			// clearing the flag below makes this block run once per pour.
 			if (GameObject.Find("cream").GetComponent<tk2dSprite>().color.a > 1f)
 			{

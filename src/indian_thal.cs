@@ -31,7 +31,7 @@ public class indian_thal : MonoBehaviour
             GameObject.Find("steam3").GetComponent<ParticleSystem>().Stop();
             hand2.SetActive(false);
             Destroy(other.gameObject.GetComponent<Drag_Street_food_maker>());
-            // Undoes the 0.7 scale Tawa applied while the bread cooked.
+            // Shows the bread at full size on the plate.
             other.gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
             other.gameObject.transform.localPosition = new Vector3(3.3f, -0.39f, 0f);
 

@@ -98,7 +98,7 @@ public class materialscript : MonoBehaviour {
 		}
 		if (GameManager.Instance.spn_fast_food == true) 
 		{
-			// The four ingredient layers fade out while the mixture fades in at the same per-frame
+			// The five ingredient layers fade out while the mixture fades in at the same per-frame
 			// step, so the two cross over in about 200 frames.
 			GameObject.Find ("player").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("player").GetComponent<tk2dSprite> ().color.a-0.005f);
 			GameObject.Find ("klayer").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("klayer").GetComponent<tk2dSprite> ().color.a-0.005f);
@@ -123,7 +123,7 @@ public class materialscript : MonoBehaviour {
 									p_system1.Play ();
 									p_system.Play ();
 									cmp.Play ();
-									// Stops the endless shake on the spoon before the next button
+									// Stops the spoon's 3 s shake, if still running, before the next button
 									// moves in.
 									iTween.Stop(GameObject.Find("spoon1"));
 									iTween.MoveTo (GameObject.Find ("next"), iTween.Hash ("x", 3.57f,"y",-2.48f,"time", 1f));

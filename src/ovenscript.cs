@@ -23,8 +23,8 @@ public class ovenscript: MonoBehaviour {
 		GameObject.Find("close").GetComponent<MeshRenderer>().enabled = false;
 		
 		
-			// The tray becomes draggable only after dragpizza sets the second flag at the end of
-			// the oven sequence.
+			// The tray goes into the oven first, and into the box only after dragpizza sets the
+			// second flag at the end of the oven sequence.
 			GameManager.Instance.o_t_pizza_dellivery = true;
 			GameManager.Instance.o_t1_pizza_dellivery = false;
 			
@@ -84,8 +84,7 @@ public class ovenscript: MonoBehaviour {
 	IEnumerator dragpizza()
 	{
 		yield return new WaitForSeconds(0.2f);
-		// The collider is enabled only after the drag component is added, so no click reaches the
-		// tray before it can be dragged.
+		// A new drag for the box drop; the collider, on since Start, is set on again after it.
 		GameObject.Find("tray").AddComponent<Drag1_pizza_dellivery>();
 		yield return new WaitForSeconds(0.1f);
 		GameObject.Find("tray").GetComponent<BoxCollider>().enabled = true;

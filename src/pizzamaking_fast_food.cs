@@ -46,8 +46,8 @@ public class pizzamaking_fast_food : MonoBehaviour {
 	
 	}
     /// <summary>
-    /// Drag1_fast_food is added here and again in dragspoon1, so the spoon can end up with two of
-    /// these components.
+    /// Drag1_fast_food is added here and again in dragspoon1; each removes itself when the spoon
+    /// reaches the pizza.
     /// </summary>
     IEnumerator movespoon()
     {
